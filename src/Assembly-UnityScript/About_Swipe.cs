@@ -1,0 +1,50 @@
+[System.Serializable]
+public class About_Swipe : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.GameObject textArea;
+
+    public bool takePause;
+
+    public int pauseDelayTime;
+
+    public About_Swipe()
+    {
+        this.pauseDelayTime = 3;
+    }
+
+    public virtual void Start()
+    {
+        this.takePause = true;
+    }
+
+    public virtual void FixedUpdate()
+    {
+        if (this.takePause) this.StartCoroutine(this.StopCredits());
+        if (!this.takePause)
+        {
+            if (!(this.textArea.transform.position.y >= 36F)) this.move();
+        }
+    }
+
+    public virtual void move()
+    {
+        float vs0;
+        UnityEngine.Vector3 vs1;
+        vs0 = this.textArea.transform.position.y + 0.003F;
+        vs1 = this.textArea.transform.position;
+        float vs2;
+        vs1.y = vs2 = vs0;
+        UnityEngine.Vector3 vs3;
+        this.textArea.transform.position = vs3 = vs1;
+    }
+
+    public virtual System.Collections.IEnumerator StopCredits()
+    {
+        yield return new UnityEngine.WaitForSeconds((float)this.pauseDelayTime);
+        this.takePause = false;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,29 @@
+[System.Serializable]
+public class BtnGiveup : Store_button_click
+{
+    public UnityEngine.GameObject btnGiveup;
+
+    public BtnGiveup()
+    {
+    }
+
+    public override void Start()
+    {
+    }
+
+    public override void Update()
+    {
+        if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.Escape)) this.OnMouseUp();
+    }
+
+    public override void OnMouseDown()
+    {
+        this.renderer.material.SetFloat("_Blend", (float)1);
+    }
+
+    public override void OnMouseUp()
+    {
+        this.renderer.material.SetFloat("_Blend", (float)0);
+        this.btnGiveup.active = true;
+    }
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+[System.Serializable]
+public class GiveUp : Store_button_click
+{
+
+    // Use this for initialization
+    public Transform giveUpScreen;
+    public GiveUp()
+    {
+    }
+    public override void Start()
+    {
+        base.Start();
+    }
+
+    public override void OnMouseDown()
+    {
+        base.OnMouseDown();
+    }
+
+    public override void OnMouseUp()
+    {
+        base.OnMouseUp();
+
+        renderer.material.SetFloat("_Blend", 0);
+        ScoreBar getScript = (ScoreBar)Camera.main.GetComponent(typeof(ScoreBar));
+        if (getScript)
+            getScript.enabled = false;
+        giveUpScreen.active = true;
+
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class MoveCritter : Critter
+{
+
+    public MoveCritter() { }
+
+    public virtual void Update()
+    {
+        base.MoveHorizontal(6, 7, 6, 0, 6, 5);
+    }
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class StaticCollectable : Collectable {
+	
+	public Size size;
+	
+	public StaticCollectable() {}
+	
+	public override void Start () {
+		isCollectable = true;
+		
+		if (size == Size.s) {
+			value_ = 10f;
+			weight = 10f;
+		}
+		if (size == Size.m) {
+			value_ = 20f;
+			weight = 20f;
+		}
+		if (size == Size.l) {
+			value_ = 30f;
+			weight = 30f;
+		}
+		if (size == Size.xl) {
+			value_ = 40f;
+			weight = 40f;
+		}
+			
+		PrintValues();
+	}
+}

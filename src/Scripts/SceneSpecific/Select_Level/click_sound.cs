@@ -1,0 +1,48 @@
+using UnityEngine;
+
+[System.Serializable]
+public class click_sound : Store_button_click {
+    public Material sound_on_mat;
+    public Material sound_off_mat;
+    public Material sound_down_mat;
+	
+    internal bool f = true;
+    void  Start ()
+    {
+        base.Start();
+        if(PlayerPrefs.GetInt("PlaySfxAudio") == 1)
+        {
+            renderer.material = sound_on_mat;
+            f = true;
+        }
+        else
+        {
+            renderer.material = sound_off_mat;
+            f = false;
+        }
+    }
+    void  Update ()
+    {
+	
+    }
+    public override void OnMouseDown()
+    {
+        base.OnMouseDown();
+        renderer.material = sound_down_mat;
+    }
+    public override void OnMouseUp()
+    {
+        base.OnMouseUp();
+        if(f == true)
+        {
+            renderer.material = sound_off_mat;
+            PlayerPrefs.SetInt("PlaySfxAudio", 0);
+            f = false;
+        }
+        else
+        {	renderer.material = sound_on_mat;
+            PlayerPrefs.SetInt("PlaySfxAudio", 1);
+            f = true;
+        }
+    }
+}

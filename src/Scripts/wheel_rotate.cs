@@ -1,0 +1,7 @@
+[System.Serializable]
+public class wheel_rotate : UnityEngine.MonoBehaviour
+{
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class parallax_sand : MonoBehaviour {
+	
+	public float off = 0.03f;
+	
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		transform.position = new Vector3(transform.position.x + off*Time.deltaTime, transform.position.y, transform.position.z);
+		
+		if(transform.position.x>=12.52723f)
+		{
+			
+			var c = -12.51678f;
+			
+			var adj = transform.position;
+			adj.x = c;
+			transform.position = adj;
+			
+		}
+	
+	
+	}
+}
