@@ -39,14 +39,14 @@ public class Badger : Critter
         this.StartCoroutine(this.gameDelay());
     }
 
-    public override void Update()
+    public virtual void Update()
     {
         if (!this.triggered) base.MoveHorizontal(5, 8, 6, 0, 10, 5);
         else if (this.triggered) base.PlaySelectiveSpriteSheet(5, 8, 1, 0, 15, 10);
         if (this.baggerGrabbed) base.PlaySelectiveSpriteSheet(5, 8, 5, 3, 1, 5);
     }
 
-    public override System.Collections.IEnumerator OnTriggerEnter(UnityEngine.Collider other)
+    public virtual System.Collections.IEnumerator OnTriggerEnter(UnityEngine.Collider other)
     {
         if ((other.tag == "Static Collectable") && !((bool)this.transform.parent))
         {
@@ -65,7 +65,7 @@ public class Badger : Critter
         }
     }
 
-    public override System.Collections.IEnumerator gameDelay()
+    public virtual System.Collections.IEnumerator gameDelay()
     {
         yield return new UnityEngine.WaitForSeconds((float)4);
         this.moveSpeed = this.movingSpeed;

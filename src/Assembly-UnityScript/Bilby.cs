@@ -45,7 +45,7 @@ public class Bilby : Critter
         base.Start();
     }
 
-    public override void Update()
+    public virtual void Update()
     {
         if (this.shouldMove)
         {
@@ -63,13 +63,13 @@ public class Bilby : Critter
         }
     }
 
-    public override void GenerateRandomNumbers()
+    public virtual void GenerateRandomNumbers()
     {
         this.dt = UnityEngine.Random.Range(this.minRestTime, this.maxRestTime);
         this.ran = UnityEngine.Random.Range((int)(this.minTravelTime + 2), this.maxTravelTime);
     }
 
-    public override void OnTriggerEnter(UnityEngine.Collider other)
+    public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
         if (other.name == "claw" && ((bool)this.transform.parent))
         {
@@ -79,7 +79,7 @@ public class Bilby : Critter
         }
     }
 
-    public override System.Collections.IEnumerator Wait()
+    public virtual System.Collections.IEnumerator Wait()
     {
         yield return new UnityEngine.WaitForSeconds(this.dt);
         this.shouldMove = true;

@@ -40,7 +40,7 @@ public class PiranhaFish : Critter
     }
 
     // Update is called once per frame
-    public override void Update()
+    public virtual void Update()
     {
 
 		if(eating)
@@ -76,7 +76,7 @@ public class PiranhaFish : Critter
         }
     }
 
-    public override IEnumerator OnTriggerEnter(Collider other)
+    public virtual IEnumerator OnTriggerEnter(Collider other)
     {
         if(other.tag=="Claw")
         {
@@ -114,7 +114,7 @@ public class PiranhaFish : Critter
 
     }
 
-    public override IEnumerator gameDelay()
+    public virtual IEnumerator gameDelay()
     {
         yield return new WaitForSeconds(4);
         tempFishSpeed = fishSpeed;

@@ -106,7 +106,7 @@ public class Fish : Critter {
         }
     }
 
-    public override void  OnTriggerEnter (Collider other)
+    public virtual void  OnTriggerEnter (Collider other)
     {
         if(other.CompareTag("Claw"))	{
             if(PlayerPrefs.GetInt("PlaySfxAudio") == 1)
@@ -128,7 +128,7 @@ public class Fish : Critter {
         }        
     }
 
-    public override IEnumerator  PiranhaAttack ()
+    public virtual IEnumerator  PiranhaAttack ()
     {
         if(Vector3.Distance(transform.position,fishEndPoint) >= .1f)	
         {

@@ -19,7 +19,7 @@ public class monkey_move : Critter {
         canChangeDirection = true;
         moveSpeed = 1f;
     }
-    public override void  dimond_disp ()
+    public virtual void  dimond_disp ()
     {
         Collider[] hitColliders = Physics.OverlapSphere(transform.position, 5, 5);
         foreach (Collider up in hitColliders) {
@@ -48,14 +48,14 @@ public class monkey_move : Critter {
                     }     
         } 	    
     }
-    public override void createD(){
+    public virtual void createD(){
         print("rnd played");
         StartCoroutine(Wait());
         PlaySelectiveSpriteSheet(5,9, 1, 0,20,5);
         inst();
     }
 
-    public override IEnumerator  Wait ()
+    public virtual IEnumerator  Wait ()
     {
         moveSpeed=0;
         print ("wait....");
@@ -63,7 +63,7 @@ public class monkey_move : Critter {
         moveSpeed=1f;    
     }
 
-    public override void  inst ()
+    public virtual void  inst ()
     {
         StartCoroutine(Wait());
         Transform dimondd=Instantiate (dimondprefab,new Vector3(transform.position.x-1, transform.position.y,transform.position.z),Quaternion.Euler(90, 0, 0)) as Transform;

@@ -13,7 +13,7 @@ public class Scale : MonoBehaviour {
 	public Texture[] steelRope;
 	
 	public GameObject rope;
-	float speed = 4;
+	public float speed = 4;
 	float oriSpeed;
 	
 	public float i = 1;
@@ -364,7 +364,7 @@ public class Scale : MonoBehaviour {
 	}
 	
 	
-IEnumerator ClawStrucked() 
+public IEnumerator ClawStrucked() 
 {
 		
 		rope.renderer.material.mainTexture = ropeTex[4];

@@ -34,7 +34,7 @@ public class Spider : Critter
 		
 	}
 	
-	public override void Update ()
+	public virtual void Update ()
 	{
 		if(shouldMove)
 		{
@@ -44,7 +44,7 @@ public class Spider : Critter
 		}
 	}
 	
-	public override IEnumerator GenerateRestTime ()
+	public virtual IEnumerator GenerateRestTime ()
 	{
 		restTime = Random.Range (minRestTime, maxRestTime);
 		yield return new WaitForSeconds (restTime);
@@ -52,7 +52,7 @@ public class Spider : Critter
 	
 	
 	
-	public override IEnumerator OnTriggerEnter (Collider other)
+	public virtual IEnumerator OnTriggerEnter (Collider other)
 	{
 		if (other.name == "claw" && transform.parent)
 		{

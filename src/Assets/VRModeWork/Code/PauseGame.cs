@@ -42,7 +42,7 @@ public class PauseGame : Store_button_click
 		scaleScript.enabled = false;
 	}
 	
-	public override void OnApplicationFocus (bool focusStatus) {
+	public virtual void OnApplicationFocus (bool focusStatus) {
 		if (focusStatus ==  true) return;
 		
 		base.OnMouseUp ();
