@@ -70,6 +70,9 @@ namespace StandIn
             Cardboard.SDK.CardboardTriggered = false;
         }
 
+        /// <summary>A prefab: an object outside the scene (no messages, not found, not hit) for Instantiate to copy.</summary>
+        public static GameObject Prefab(string name) { return new GameObject(name) { prefab = true }; }
+
         public static void Seed(int seed) { UnityEngine.Random.source = new System.Random(seed); }
 
         // ---- input, set for the next frame ----

@@ -45,7 +45,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool selfActive = true;
-        internal bool keepOnLoad;
+        internal bool keepOnLoad, prefab;
         public string tag = "Untagged";
         public int layer;
 
@@ -63,7 +63,7 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
 
         public bool activeSelf { get { return selfActive; } }
-        public bool activeInHierarchy { get { return !destroyed && selfActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+        public bool activeInHierarchy { get { return !destroyed && !prefab && selfActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
         public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
         public void SetActive(bool value)
         {
