@@ -5,6 +5,7 @@ public class cart_move : MonoBehaviour
 {
 	public Transform obj;
 	public RaycastHit hit;
+	Ray ray;
 	public bool move;
 	internal float moveSpeed = 0.033f;
 	public float moveTime;
@@ -56,7 +57,6 @@ public class cart_move : MonoBehaviour
 	
 	void Update () 
 	{
-		Ray ray = default(Ray);
 		
 		if(Input.GetButtonDown("Fire1"))
 		{
