@@ -164,6 +164,11 @@ namespace StandIn
         {
             var b = c as MonoBehaviour;
             if (b == null) return;
+            // As Unity's serializer does, a script's serialized array and list fields are never null.
+            for (var t = b.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (Serialized(f) && f.GetValue(b) == null && (f.FieldType.IsArray || f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)))
+                        f.SetValue(b, f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : Activator.CreateInstance(f.FieldType));
             behaviours.Add(b);
             if (IsLive(b)) { b.awoken = true; Send(b, "Awake", null); }
         }
@@ -362,11 +367,13 @@ namespace StandIn
                 foreach (var f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 {
                     if (f.IsInitOnly) continue;
-                    if (!builtIn && !(f.IsPublic && !f.IsNotSerialized) && f.GetCustomAttribute<SerializeField>() == null) continue;
+                    if (!builtIn && !Serialized(f)) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
             if (from is Renderer r) ((Renderer)to).material = new Material(r.material);
         }
+
+        static bool Serialized(FieldInfo f) { return f.IsPublic && !f.IsNotSerialized || f.GetCustomAttribute<SerializeField>() != null; }
 
         static object Remap(object value, Dictionary<object, object> map)
         {
