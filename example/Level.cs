@@ -98,6 +98,7 @@ public class Level
 
         var pauseButton = new GameObject("Pause");
         pauseButton.transform.position = new Vector3(9, 3.5f, -1);
+        pauseButton.AddComponent<Renderer>();
         pauseButton.AddComponent<Collider>();
         pauseButton.AddComponent<AudioSource>();
         pauseButton.AddComponent<AudioSource>();

@@ -17,11 +17,12 @@ public abstract class GameTest
         return go.AddComponent<Camera>();
     }
 
-    // A clickable scene object with a collider and the two AudioSources that the game's buttons play.
+    // A clickable scene object (a button): a renderer, a collider and the two AudioSources that the buttons play.
     protected static T Clickable<T>(string name, Vector3 position) where T : Component
     {
         var go = new GameObject(name);
         go.transform.position = position;
+        go.AddComponent<Renderer>();
         go.AddComponent<Collider>();
         go.AddComponent<AudioSource>();
         go.AddComponent<AudioSource>();

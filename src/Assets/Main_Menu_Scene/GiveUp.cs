@@ -24,7 +24,7 @@ public class GiveUp : Store_button_click
         base.OnMouseUp();
 
         renderer.material.SetFloat("_Blend", 0);
-        ScoreBar getScript = (ScoreBar)Camera.main.GetComponent(typeof(ScoreBar));
+        ScoreBar getScript = (ScoreBar)GameObject.Find("Score and Time Controller").GetComponent(typeof(ScoreBar));
         if (getScript)
             getScript.enabled = false;
         giveUpScreen.active = true;

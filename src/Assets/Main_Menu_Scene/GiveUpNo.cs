@@ -25,7 +25,7 @@ public class GiveUpNo : Store_button_click
     {
         base.OnMouseUp();
         renderer.material.SetFloat("_Blend", 0);
-        ScoreBar getScript = (ScoreBar)Camera.main.GetComponent(typeof(ScoreBar));
+        ScoreBar getScript = (ScoreBar)GameObject.Find("Score and Time Controller").GetComponent(typeof(ScoreBar));
         if (getScript)
             getScript.enabled = true;
         giveupScreen.active = false;

@@ -23,7 +23,7 @@ public class GiveUpYes : Store_button_click {
 		FadeInMainCamera fadeScript=(FadeInMainCamera) Camera.main.GetComponent (typeof (FadeInMainCamera));
         GameObject spentAmount = GameObject.Find("Spent Amount");
         Destroy(spentAmount);
-        ScoreBar getScript = (ScoreBar)Camera.main.GetComponent(typeof(ScoreBar));
+        ScoreBar getScript = (ScoreBar)GameObject.Find("Score and Time Controller").GetComponent(typeof(ScoreBar));
         if (getScript)
             getScript.enabled = false;
 		fadeScript.nextLevel=levelToLoad;
