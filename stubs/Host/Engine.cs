@@ -136,7 +136,7 @@ namespace StandIn
             foreach (var d in doomed.Where(d => d.Value <= Time.now + 1e-7).ToList()) { doomed.Remove(d); DestroyNow(d.Key); }
             if (Application.pendingLevel != null)
             {
-                foreach (var g in scene.Where(g => g.transform.parent == null && !g.keepOnLoad).ToList()) DestroyNow(g);
+                foreach (var g in scene.Where(g => g.transform.parent == null && !g.keepOnLoad && !g.prefab).ToList()) DestroyNow(g);
                 Application.loadedLevelName = Application.pendingLevel;
                 Application.pendingLevel = null;
                 Time.levelStart = Time.now;
