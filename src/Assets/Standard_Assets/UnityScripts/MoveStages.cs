@@ -13,7 +13,7 @@ public class MoveStages : MonoBehaviour
 		initPos = transform.position;
 	}	
 
-	public virtual IEnumerator  OnMouseOver () {
+	public virtual IEnumerator  OnMouseDown () {
 		Vector3 screenSpace = Camera.main.WorldToScreenPoint(transform.position); // z axis is depth
 		Vector3 offset = transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenSpace.z));
 		

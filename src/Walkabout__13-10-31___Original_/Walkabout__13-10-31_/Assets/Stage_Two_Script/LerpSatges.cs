@@ -19,7 +19,7 @@ public class LerpSatges : MonoBehaviour
                 float newPosition = -deltaPosition.x * speed;
                 Vector3 position = transform.position;
 
-                position.x = newPosition;
+                position.x += newPosition;
                 transform.position = position;
             }
         }
