@@ -75,7 +75,10 @@ public class ghost_anim_spriteSheet : MonoBehaviour
 
 	public virtual GameObject  FindClosestEnemy ()
 	{
-		return GameObject.FindGameObjectWithTag ("RedGhost");
+		GameObject closest = null;
+		foreach (GameObject red in GameObject.FindGameObjectsWithTag ("RedGhost"))
+			if (closest == null || Vector3.Distance (red.transform.position, transform.position) < Vector3.Distance (closest.transform.position, transform.position)) closest = red;
+		return closest;
 	}
 
 	public virtual void  PlaySelectiveSpriteSheet ( int colCount ,   int rowCount ,   int rowNumber ,   int colNumber ,   int totalCells ,   int fps )
