@@ -114,7 +114,7 @@ public class OldClawTests : GameTest
         float y = claw.transform.position.y;
         Assert.InRange(y, -2, 0);
         Assert.InRange(rope.transform.childCount, 2, 5);
-        foreach (Transform segment in rope.GetComponentsInChildren(typeof(Transform)))
+        foreach (Transform segment in rope.transform.GetComponentsInChildren(typeof(Transform)))
             Assert.InRange(segment.position.y, y, 2.5f);
     }
 

@@ -77,7 +77,6 @@ namespace StandIn
 
         // ---- input, set for the next frame ----
         public static void MouseAt(Vector2 screen) { Input.mousePosition = new Vector3(screen.x, screen.y, 0); }
-        public static void MouseAtWorld(Vector3 world) { MouseAt(Camera.main.WorldToScreenPoint(world)); }
         public static void Mouse(bool down) { Input.buttons[0] = down; }
         public static void Key(KeyCode key, bool down) { if (down) Input.keys.Add(key); else Input.keys.Remove(key); }
         public static void Touches(params Touch[] touches) { Input.touches.Clear(); Input.touches.AddRange(touches); }
@@ -373,7 +372,7 @@ namespace StandIn
             if (from is Renderer r) ((Renderer)to).material = new Material(r.material);
         }
 
-        static bool Serialized(FieldInfo f) { return f.IsPublic && !f.IsNotSerialized || f.GetCustomAttribute<SerializeField>() != null; }
+        static bool Serialized(FieldInfo f) { return f.IsPublic && !f.IsNotSerialized; }
 
         static object Remap(object value, Dictionary<object, object> map)
         {

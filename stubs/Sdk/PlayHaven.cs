@@ -5,8 +5,7 @@ namespace PlayHaven
 {
     public class PlayHavenContentRequester : MonoBehaviour
     {
-        public string placement = "";
         public int requests;
-        public void Request() { requests++; Debug.Log("PlayHaven content request: " + placement); }
+        public void Request() { requests++; Debug.Log("PlayHaven content request"); }
     }
 }

@@ -45,7 +45,6 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public Material material = new Material();
-        public Material sharedMaterial { get { return material; } set { material = value; } }
     }
 
     public class Collider : Component
@@ -53,10 +52,9 @@ namespace UnityEngine
         public bool enabled = true;
         public bool isTrigger;
         public Vector3 size = Vector3.one;
-        public Vector3 center = Vector3.zero;
 
-        internal Vector3 Min { get { return transform.position + center - Extents; } }
-        internal Vector3 Max { get { return transform.position + center + Extents; } }
+        internal Vector3 Min { get { return transform.position - Extents; } }
+        internal Vector3 Max { get { return transform.position + Extents; } }
         Vector3 Extents
         {
             get { var s = transform.lossyScale; return new Vector3(Mathf.Abs(s.x * size.x), Mathf.Abs(s.y * size.y), Mathf.Abs(s.z * size.z)) * 0.5f; }
@@ -112,7 +110,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float orthographicSize = 5f;
-        public bool orthographic = true;
 
         public static Camera main
         {
@@ -156,17 +153,11 @@ namespace UnityEngine
     public class GUIContent
     {
         public string text = "";
-        public Texture image;
-        public GUIContent() { }
-        public GUIContent(string text) { this.text = text; }
         public static GUIContent none { get { return new GUIContent(); } }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class HideInInspector : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute { }
 }
 
 namespace UnityEngine.UI

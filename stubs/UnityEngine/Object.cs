@@ -72,7 +72,6 @@ namespace UnityEngine
             if (value) Engine.Activated(this);
         }
 
-        public bool CompareTag(string t) { return tag == t; }
 
         public Component AddComponent(Type type)
         {
@@ -91,7 +90,6 @@ namespace UnityEngine
             return components.FirstOrDefault(c => !c.destroyed && Ancestry(c.GetType()).Any(t => t.Name == type));
         }
         public Component[] GetComponents(Type type) { return components.Where(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray(); }
-        public Component[] GetComponentsInChildren(Type type) { return transform.GetComponentsInChildren(type); }
 
         static IEnumerable<Type> Ancestry(Type t) { for (; t != null; t = t.BaseType) yield return t; }
 
@@ -102,10 +100,8 @@ namespace UnityEngine
         public Animation animation { get { return GetComponent<Animation>(); } }
         public GUIText guiText { get { return GetComponent<GUIText>(); } }
         public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
-        public Camera camera { get { return GetComponent<Camera>(); } }
 
         public static GameObject Find(string name) { return Engine.Live().FirstOrDefault(g => g.name == name); }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
         public static GameObject FindGameObjectWithTag(string tag) { return Engine.Live().FirstOrDefault(g => g.tag == tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Live().Where(g => g.tag == tag).ToArray(); }
     }
@@ -133,7 +129,6 @@ namespace UnityEngine
         public Animation animation { get { return owner.animation; } }
         public GUIText guiText { get { return owner.guiText; } }
         public GUITexture guiTexture { get { return owner.guiTexture; } }
-        public Camera camera { get { return owner.camera; } }
     }
 
     public class Behaviour : Component
@@ -235,10 +230,7 @@ namespace UnityEngine
             get { return parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale); }
         }
         public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
 
         public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
         public void Translate(Vector3 translation, Space relativeTo)
@@ -250,7 +242,6 @@ namespace UnityEngine
             if (relativeTo == Space.World) rotation = Quaternion.AngleAxis(angle, axis) * rotation;
             else localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
         }
-        public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
             var q = Quaternion.AngleAxis(angle, axis);

@@ -16,7 +16,6 @@ namespace UnityEngine
         public static float timeScale = 1f;
         public static int frameCount { get; internal set; }
         public static float time { get { return (float)(inFixed ? fixedNow : now); } }
-        public static float fixedTime { get { return (float)fixedNow; } }
         public static float deltaTime { get { return inFixed ? fixedDeltaTime : frameDelta * timeScale; } }
         public static float realtimeSinceStartup { get { return (float)real; } }
         public static float timeSinceLevelLoad { get { return (float)(now - levelStart); } }
@@ -28,13 +27,12 @@ namespace UnityEngine
         public static int height { get; set; } = 640;
     }
 
-    public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, Mouse0 = 323, Mouse1 = 324, Mouse2 = 325 }
+    public enum KeyCode { None = 0, Escape = 27, Mouse0 = 323 }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
@@ -75,9 +73,7 @@ namespace UnityEngine
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { object v; return values.TryGetValue(key, out v) && v is string s ? s : defaultValue; }
         public static void SetString(string key, string value) { values[key] = value; }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static void DeleteAll() { values.Clear(); }
-        public static void Save() { }
     }
 
     public static class Random
@@ -85,7 +81,6 @@ namespace UnityEngine
         internal static System.Random source = new System.Random(0);
         public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
         public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }
-        public static float value { get { return (float)source.NextDouble(); } }
     }
 
     public struct RaycastHit
@@ -170,10 +165,7 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
-        public static void Log(object message, Object context) { Console.WriteLine(message); }
-        public static void LogWarning(object message) { Console.WriteLine(message); }
         public static void LogWarning(object message, Object context) { Console.WriteLine(message); }
-        public static void LogError(object message) { Console.WriteLine(message); }
     }
 
     public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
@@ -191,7 +183,7 @@ namespace UnityEngine
         public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { Record("DrawTexture", position, null, image); }
         public static void Label(Rect position, string text) { Record("Label", position, text, null); }
         public static void Box(Rect position, string text) { Record("Box", position, text, null); }
-        public static void Box(Rect position, GUIContent content) { Record("Box", position, content.text, content.image); }
+        public static void Box(Rect position, GUIContent content) { Record("Box", position, content.text, null); }
         public static bool Button(Rect position, string text)
         {
             Record("Button", position, text, null);
