@@ -14,7 +14,6 @@ public class HelpCreditsTests : GameTest
     static T Button<T>(string name, float x) where T : Component
     {
         var b = Clickable<T>(name, new Vector3(x, -4, 0));
-        b.gameObject.AddComponent<Renderer>();
         return b;
     }
 

@@ -12,7 +12,6 @@ public class LevelSummaryTests : GameTest
     static T Button<T>(string name, float x) where T : Component
     {
         var b = Clickable<T>(name, new Vector3(x, 0, 0));
-        b.gameObject.AddComponent<Renderer>();
         return b;
     }
 

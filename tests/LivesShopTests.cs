@@ -41,7 +41,6 @@ public class LivesShopTests : GameTest
     static T Button<T>(string name, float x, float y) where T : Component
     {
         var b = Clickable<T>(name, new Vector3(x, y, 0));
-        b.gameObject.AddComponent<Renderer>();
         return b;
     }
 

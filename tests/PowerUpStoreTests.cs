@@ -56,7 +56,6 @@ public class PowerUpStoreTests : GameTest
     static T Button<T>(string name, Vector3 at) where T : Component
     {
         var b = Clickable<T>(name, at);
-        b.gameObject.AddComponent<Renderer>();
         b.gameObject.AddComponent<AudioSource>();
         b.gameObject.AddComponent<AudioSource>();
         return b;

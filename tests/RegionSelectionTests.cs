@@ -19,7 +19,6 @@ public class RegionSelectionTests : GameTest
     static T Button<T>(string name, float x) where T : Component
     {
         var b = Clickable<T>(name, new Vector3(x, 0, 0));
-        b.gameObject.AddComponent<Renderer>();
         return b;
     }
 

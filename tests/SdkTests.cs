@@ -13,7 +13,7 @@ public class SdkTests : GameTest
     {
         MainCamera(new Vector3(0, 0, -10));
         new GameObject("Screen Objects Holder");
-        Clickable<click_play>("play", Vector3.zero).gameObject.AddComponent<Renderer>();
+        Clickable<click_play>("play", Vector3.zero);
         Engine.Click(Vector3.zero);
         Assert.Equal("Clicked on Play", Assert.Single(Apsalar.Events).name);
     }

@@ -8,7 +8,6 @@ public class SettingsAudioTests : GameTest
     static T Button<T>(string name, float x) where T : Component
     {
         var b = Clickable<T>(name, new Vector3(x, -3, 0));
-        b.gameObject.AddComponent<Renderer>();
         return b;
     }
 
