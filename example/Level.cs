@@ -150,6 +150,9 @@ public class Level
 
     public void ClickGround(float x, float y) { Engine.Click(new Vector3(x, y, 0)); }
 
+    // Fires the claw as a player does: waits for it to point down, then clicks the ground.
+    public void FireClaw() { WaitForClawDown(); ClickGround(-3, -3); }
+
     static GameObject Child(string name, GameObject parent)
     {
         var child = new GameObject(name);

@@ -6,11 +6,10 @@ using Xunit;
 // it up; the item's mass is scored, and heavy items need the steel cable.
 public class ClawMiningTests : GameTest
 {
-    static Level Fire(GameObject item)
+    static Level Fire()
     {
         var level = Level.Build();
-        level.WaitForClawDown();
-        level.ClickGround(-3, -3);
+        level.FireClaw();
         return level;
     }
 
@@ -18,7 +17,7 @@ public class ClawMiningTests : GameTest
     public void TheClawGrabsTheNuggetAndBringsItUp()
     {
         var nugget = Level.Item("gold_nugget", new Vector3(0, -5, 0), 50);
-        var level = Fire(nugget);
+        var level = Fire();
         Assert.True(Engine.RunUntil(() => nugget == null, 10));
 
         Assert.Equal(50, PlayerPrefs.GetInt("StageScore"));
@@ -38,7 +37,7 @@ public class ClawMiningTests : GameTest
     {
         DynamitesButton();
         var rock = Level.Item("big_rock", new Vector3(0, -5, 0), 100, drag: 135);
-        var level = Fire(rock);
+        var level = Fire();
         Assert.True(Engine.RunUntil(() => level.claw.item, 10));
         float grabbed = Time.time;
         Assert.True(Engine.RunUntil(() => rock.transform.parent == null, 5));
@@ -52,7 +51,7 @@ public class ClawMiningTests : GameTest
         PlayerPrefs.SetInt("steel_cable", 1);
         DynamitesButton();
         rock = Level.Item("big_rock", new Vector3(0, -5, 0), 100, drag: 135);
-        Fire(rock);
+        Fire();
         Assert.True(Engine.RunUntil(() => rock == null, 20));
         Assert.Equal(100, PlayerPrefs.GetInt("StageScore"));
     }
@@ -62,7 +61,7 @@ public class ClawMiningTests : GameTest
     {
         PlayerPrefs.SetInt("rock_polish", 1);
         var rock = Level.Item("small_rock", new Vector3(0, -5, 0), 20);
-        Fire(rock);
+        Fire();
         Assert.True(Engine.RunUntil(() => rock == null, 10));
         Assert.Equal(200, PlayerPrefs.GetInt("StageScore"));
     }

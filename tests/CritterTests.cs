@@ -25,8 +25,6 @@ public class CritterTests : GameTest
     static GameObject Gold(float x, float y) { return Level.Item("gold", new Vector3(x, y, 0), 10); }
 
     // The player fires the level's claw straight down through x 0 (example/Level.cs).
-    static void Fire(Level level) { level.WaitForClawDown(); level.ClickGround(-3, -3); }
-
     [Fact]
     public void TheClawGrabsAPacingSpiderThatStopsAndScoresItsMass()
     {
@@ -37,7 +35,7 @@ public class CritterTests : GameTest
         spider.rigidbody.mass = 15;
         Engine.RunSeconds(0.5f);
         Assert.True(spider.transform.localScale.x < 0);
-        Fire(level);
+        level.FireClaw();
         Assert.True(Engine.RunUntil(() => spider.transform.parent, 5));
         var at = spider.transform.localPosition;
         Engine.Frames(5);
@@ -56,7 +54,7 @@ public class CritterTests : GameTest
         Engine.RunSeconds(3.9f);
         Assert.Equal(-0.6f, badger.transform.position.x);
         Assert.True(Engine.RunUntil(() => !gold, 1));
-        Fire(level);
+        level.FireClaw();
         Assert.True(Engine.RunUntil(() => !badger.collider.enabled, 5));
         Engine.Frame();
         Assert.True(Cell(badger) == new Vector2(0.6f, 0.25f));
@@ -72,7 +70,7 @@ public class CritterTests : GameTest
         spider.endPoint = -0.4f;
         Engine.Frame();
         Assert.Equal("InactiveSpider", spider.tag);
-        Fire(level);
+        level.FireClaw();
         Assert.True(Engine.RunUntil(() => spider.renderer.material.color.a < 1, 5));
         Assert.Null(spider.transform.parent);
         Assert.True(Engine.RunUntil(() => !spider, 3));
@@ -122,7 +120,7 @@ public class CritterTests : GameTest
         var level = Scene();
         Ghost(0, "BlueGhost");
         ghost_anim_spriteSheet far = Ghost(6, "RedGhost"), near = Ghost(-3, "RedGhost");
-        Fire(level);
+        level.FireClaw();
         Assert.True(Engine.RunUntil(() => near.tag == "BlueGhost", 5));
         Assert.Same(blue, near.renderer.material.mainTexture);
         Assert.Equal(6, near.rigidbody.mass);
@@ -131,7 +129,7 @@ public class CritterTests : GameTest
         level = Scene();
         Ghost(0, "RedGhost");
         var blues = new[] { Ghost(6, "BlueGhost"), Ghost(-3, "BlueGhost") };
-        Fire(level);
+        level.FireClaw();
         Assert.True(Engine.RunUntil(() => blues[0].tag == "RedGhost", 5));
         Assert.All(blues, g => Assert.Same(red, g.renderer.material.mainTexture));
         Assert.Equal("RedGhost", blues[1].tag);
@@ -167,7 +165,7 @@ public class CritterTests : GameTest
         var bilby = Critter<Bilby>("bilby", 0, -4);
         bilby.startPoint = 0.4f;
         bilby.endPoint = -0.4f;
-        Fire(level);
+        level.FireClaw();
         Assert.True(Engine.RunUntil(() => bilby.transform.parent, 5));
         Vector3 at = bilby.transform.localPosition;
         Vector2 frogCell = Cell(frog);

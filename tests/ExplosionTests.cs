@@ -18,13 +18,6 @@ public class ExplosionTests : GameTest
         return mine;
     }
 
-    static Level Fire(Level level)
-    {
-        level.WaitForClawDown();
-        level.ClickGround(-3, -3);
-        return level;
-    }
-
     [Fact]
     public void AMineThatMeetsTheClawBlowsUpItsNeighboursAndHooksItsScrap()
     {
@@ -32,7 +25,8 @@ public class ExplosionTests : GameTest
         var nugget = Level.Item("gold_nugget", new Vector3(1.2f, -5, 0), 50);
         var barrel = Explosive<TNTBarrelExplosion>("barrel", new Vector3(-1.2f, -5, 0));
         barrel.tag = "Explodable";
-        var level = Fire(Level.Build());
+        var level = Level.Build();
+        level.FireClaw();
         Assert.True(Engine.RunUntil(() => level.claw.item, 10));
 
         Assert.Equal("scrap(Clone)", level.claw.item.name);
@@ -54,7 +48,7 @@ public class ExplosionTests : GameTest
         var level = Level.Build();
         var lava = Explosive<lava_anim_spriteSheet>("lava_barrel", new Vector3(0, -5, 0));
         lava.gameObject.AddComponent<Selective_cols_rows_playing_spriteSheet>();
-        Fire(level);
+        level.FireClaw();
         Assert.Equal("Lava Static", lava.tag);
         Assert.True(Engine.RunUntil(() => lava.CompareTag("Explodable"), 1));
         Assert.True(Engine.RunUntil(() => level.claw.item, 10));
@@ -72,7 +66,8 @@ public class ExplosionTests : GameTest
         button.AddComponent<Collider>();
         button.AddComponent<Throwdynamite>().dynamitePrefab = Engine.Prefab("dynamite").transform;
         var nugget = Level.Item("gold_nugget", new Vector3(0, -5, 0), 50);
-        var level = Fire(Level.Build());
+        var level = Level.Build();
+        level.FireClaw();
         Assert.True(Engine.RunUntil(() => level.claw.item, 10));
         Engine.Click(button.transform.position);
         Assert.True(Engine.RunUntil(() => nugget == null, 2));

@@ -10,8 +10,7 @@ public class ScoreBarTests : GameTest
     {
         var level = Level.Build(targetScore: 50, startTime: 10);
         var nugget = Level.Item("gold_nugget", new Vector3(0, -5, 0), 50);
-        level.WaitForClawDown();
-        level.ClickGround(-3, -3);
+        level.FireClaw();
         Assert.True(Engine.RunUntil(() => Application.loadedLevelName != "", 20));
 
         Assert.Equal("stage_summary_complete", Application.loadedLevelName);
