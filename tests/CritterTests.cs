@@ -46,6 +46,22 @@ public class CritterTests : GameTest
     }
 
     [Fact]
+    public void MoveCritterPacesBetweenItsTwoPoints()
+    {
+        var critter = Critter<MoveCritter>("critter", 1, 0);
+        critter.startPoint = 2;
+        critter.endPoint = -2;
+        Engine.RunSeconds(0.5f);
+        Assert.InRange(critter.transform.position.x, 1.45f, 1.55f);
+        Vector2 cell = Cell(critter);
+        Assert.True(Engine.RunUntil(() => critter.transform.localScale.x < 0, 1));
+        Assert.InRange(critter.transform.position.x, 1.95f, 2);
+        Engine.RunSeconds(0.5f);
+        Assert.InRange(critter.transform.position.x, 1.45f, 1.55f);
+        Assert.True(Cell(critter) != cell);
+    }
+
+    [Fact]
     public void BadgerWaitsEatsACollectableAndIsGrabbed()
     {
         var level = Level.Build();

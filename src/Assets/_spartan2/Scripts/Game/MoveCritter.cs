@@ -3,7 +3,7 @@ using UnityEngine;
 public class MoveCritter : Critter
 {
 
-    public MoveCritter() { }
+    public MoveCritter() { horizontalMove = true; canChangeDirection = true; }
 
     public virtual void Update()
     {
