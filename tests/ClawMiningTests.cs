@@ -25,7 +25,7 @@ public class ClawMiningTests : GameTest
         Assert.Equal("50", GameObject.Find("score_pop_up(Clone)").GetComponent<TextMesh>().text);
     }
 
-    // A level's Dynamites button, which the claw's script asks about before it lets a heavy item go.
+    // A level's Dynamites button; a level may have none.
     static void DynamitesButton()
     {
         var button = new GameObject("Dynamites") { tag = "Power Up" };
@@ -35,7 +35,6 @@ public class ClawMiningTests : GameTest
     [Fact]
     public void AHeavyRockIsLetGoWithoutTheSteelCableAndHauledUpWithIt()
     {
-        DynamitesButton();
         var rock = Level.Item("big_rock", new Vector3(0, -5, 0), 100, drag: 135);
         var level = Fire();
         Assert.True(Engine.RunUntil(() => level.claw.item, 10));

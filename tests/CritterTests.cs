@@ -128,9 +128,7 @@ public class CritterTests : GameTest
         Level Scene()
         {
             Engine.Reset();
-            var level = Level.Build();
-            new GameObject("Dynamites").AddComponent<Throwdynamite>();
-            return level;
+            return Level.Build();
         }
 
         var level = Scene();
@@ -170,6 +168,13 @@ public class CritterTests : GameTest
         Assert.True(pearl.transform.position == new Vector3(0, 0.2f, 0.2f));
         Engine.Frame();
         Assert.True(Cell(pearl) != Vector2.zero);
+
+        // The pearl shimmers between still frames, one every three seconds, and again once the clam shows it anew.
+        Assert.True(Engine.RunUntil(() => Cell(pearl).x == 0, 3.1f));
+        for (int i = 0; i < 50; i++) { Engine.Frame(); Assert.Equal(2, Cell(pearl).x); }
+        Assert.True(Engine.RunUntil(() => !pearl.gameObject.activeSelf, 2));
+        Assert.True(Engine.RunUntil(() => pearl.gameObject.activeSelf, 10));
+        Assert.True(Engine.RunUntil(() => Cell(pearl).x == 0, 3.1f));
     }
 
     [Fact]
@@ -210,6 +215,17 @@ public class CritterTests : GameTest
         Assert.True(Engine.RunUntil(() => GameObject.Find("gem_1-hd(Clone)") && GameObject.Find("diamond(Clone)"), 8));
         Assert.Equal(-11, GameObject.Find("gem_1-hd(Clone)").transform.position.x);
         Assert.Equal(9, GameObject.Find("diamond(Clone)").transform.position.x);
+
+        // A gem already beside it, found before the monkey's own collider: no second one is dropped.
+        Engine.Reset();
+        Level.Item("gem_1-hd", new Vector3(-11, -1, 0), 10);
+        climber = Critter<monkey_move>("monkey", -10, 0);
+        climber.dimondprefab = Engine.Prefab("gem_1-hd").transform;
+        climber.startPoint = 0.5f;
+        climber.endPoint = -1;
+        climber.spriteSheetPlay = Sheet(climber);
+        Engine.RunSeconds(3);
+        Assert.Null(GameObject.Find("gem_1-hd(Clone)"));
     }
 
     [Fact]

@@ -45,11 +45,13 @@ public class ExplosionTests : GameTest
     [Fact]
     public void ALavaBarrelBecomesExplodableAfterItsDelayAndExplodesAtTheClaw()
     {
+        PlayerPrefs.SetInt("PlaySfxAudio", 1);
         var level = Level.Build();
         var lava = Explosive<lava_anim_spriteSheet>("lava_barrel", new Vector3(0, -5, 0));
         lava.gameObject.AddComponent<Selective_cols_rows_playing_spriteSheet>();
         level.FireClaw();
         Assert.Equal("Lava Static", lava.tag);
+        Assert.InRange(lava.audio.time, 4, 5);
         Assert.True(Engine.RunUntil(() => lava.CompareTag("Explodable"), 1));
         Assert.True(Engine.RunUntil(() => level.claw.item, 10));
 
@@ -66,7 +68,15 @@ public class ExplosionTests : GameTest
         button.AddComponent<Collider>();
         button.AddComponent<Throwdynamite>().dynamitePrefab = Engine.Prefab("dynamite").transform;
         var nugget = Level.Item("gold_nugget", new Vector3(0, -5, 0), 50);
+        var rock = Level.Item("big_rock", new Vector3(0, 0.8f, 0), 100, drag: 135);
         var level = Level.Build();
+        // A tap while the rope is still short throws nothing, and the next grab can still be blown up.
+        level.FireClaw();
+        Assert.True(Engine.RunUntil(() => level.claw.item, 10));
+        Engine.Click(button.transform.position);
+        Assert.True(Engine.RunUntil(() => !level.rope.returningClaw && rock.transform.parent == null, 5));
+        Object.Destroy(rock);
+        Engine.RunSeconds(1);
         level.FireClaw();
         Assert.True(Engine.RunUntil(() => level.claw.item, 10));
         Engine.Click(button.transform.position);

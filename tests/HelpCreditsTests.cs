@@ -55,13 +55,16 @@ public class HelpCreditsTests : GameTest
     [Fact]
     public void HelpPagesFollowADragAndBackResetsThePage()
     {
+        // The first frames are slow; a drag still moves by the part width.
+        Engine.FrameTime = 0.1f;
         HelpScreen();
+        Engine.FrameTime = 0.02f;
         Engine.Click(help.transform.position);
         Assert.Equal(2, swipe.currentValue);
         Assert.Equal(0, pages[2].position.x, 3);
         Assert.Equal(0.1377321f, pages[2].position.y);
 
-        Engine.Drag(new Vector2(700, 320), new Vector2(300, 320));
+        Engine.Drag(new Vector2(700, 320), new Vector2(460, 320));
         Engine.RunSeconds(2);
         Assert.Equal(1, swipe.currentValue);
         Assert.Equal(0, pages[1].position.x, 2);

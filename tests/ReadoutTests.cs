@@ -66,6 +66,10 @@ public class ReadoutTests : GameTest
     [Fact]
     public void TimersCountDownAndFpsShowsTheRate()
     {
+        // The timers count from their level's load, not from the game's start.
+        Engine.RunSeconds(5);
+        Application.LoadLevel("level_1");
+        Engine.Frame();
         var time0 = new GameObject("time0").AddComponent<Time0>();
         time0.numberTextures = Numbers;
         time0.waitTime = 1;
@@ -89,7 +93,7 @@ public class ReadoutTests : GameTest
         foreach (var left in new[] { 9, 6 })
         {
             // At 3 s and 6 s; Time0 and Time1 start 1 s late, so they show 1 s more than the Timer.
-            Engine.RunSeconds(12 - left - Time.time);
+            Engine.RunSeconds(12 - left - Time.timeSinceLevelLoad);
             Assert.Equal("0" + (left - 1), timer.guiText.text);
             Assert.Equal(new[] { "0", "" + left }, Engine.Gui.Select(g => g.image.name));
             Assert.Equal(new[] { "" + left, "0" }, new[] { Shown(time1.sec0), Shown(time1.sec1) });

@@ -82,7 +82,7 @@ public class RegionSelectionTests : GameTest
         Assert.Equal("750", swipe.stageScoreIndicator.text);
         Assert.False(memo[0].activeSelf);
 
-        DragLeft(400);
+        DragLeft(110);
         Assert.Equal(1, swipe.currentValue);
         Assert.Equal(0, pick[1].transform.position.x, 1);
         Assert.Equal(" ", swipe.levelText0.text);
@@ -94,14 +94,14 @@ public class RegionSelectionTests : GameTest
     public void PickingARegionLoadsItsStoreOnlyWhenUnlocked()
     {
         RegionScreen();
-        DragLeft(800);
+        DragLeft(220);
         Assert.Equal(2, swipe.currentValue);
         Engine.Click(pick[2].transform.position);
         Engine.RunSeconds(3);
         Assert.Empty(Engine.LevelsAsked);
         Assert.Empty(Apsalar.Events);
 
-        DragLeft(400);
+        DragLeft(110);
         Engine.Click(pick[3].transform.position);
         Engine.RunSeconds(0.5f);
         Assert.Empty(Engine.LevelsAsked);
@@ -203,7 +203,9 @@ public class RegionSelectionTests : GameTest
         Engine.Drag(new Vector2(480, 320), new Vector2(400, 320));
         Assert.Equal(-1.25f, stage.transform.position.x, 4);
         Engine.Drag(new Vector2(400, 320), new Vector2(560, 320));
-        Engine.Frame();
+        Engine.RunSeconds(1);
+        Assert.InRange(stage.transform.position.x, 2.5f, 3.7f);
+        Engine.RunSeconds(1.1f);
         Assert.Equal(6.200721f, stage.transform.position.x, 4);
 
         Engine.Drag(new Vector2(480, 576), new Vector2(180, 576));

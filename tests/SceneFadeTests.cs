@@ -56,14 +56,25 @@ public class SceneFadeTests : GameTest
     [Fact]
     public void FadeInDrawsFadeOutLerpsReadyGoShowsAndTheIntroScales()
     {
-        var fadeIn = new GameObject("Fade").AddComponent<FadeIn>();
+        var fadeIn = MainCamera(new Vector3(0, 0, -10)).gameObject.AddComponent<FadeIn>();
         fadeIn.fadeTexture = new Texture2D(1, 1);
         Engine.RunSeconds(3.9f);
         Assert.DoesNotContain(Engine.Gui, g => g.kind == "DrawTexture");
         Engine.RunSeconds(0.2f);
-        Assert.Contains(Engine.Gui, g => g.image == fadeIn.fadeTexture);
+        Assert.InRange(Engine.Gui.Single(g => g.image == fadeIn.fadeTexture).color.a, 0.9f, 1);
+        Engine.RunSeconds(1);
+        Assert.InRange(Engine.Gui.Single().color.a, 0.4f, 0.6f);
+        // A level button starts the fade in: the texture darkens over the two seconds before its level loads.
+        Engine.Click(Clickable<LoadLevelFadeIn>("play", Vector3.zero).transform.position);
+        Assert.InRange(Engine.Gui.Last().color.a, 0, 0.1f);
+        Engine.RunSeconds(1);
+        Assert.InRange(Engine.Gui.Last().color.a, 0.4f, 0.6f);
 
+        // A scene loaded late still fades from its own start.
         Engine.Reset();
+        Engine.RunSeconds(4);
+        Application.LoadLevel("menu");
+        Engine.Frame();
         var fadeOut = new GameObject("Fade").AddComponent<FadeOutMainCamera>();
         Engine.RunSeconds(1.5f);
         Assert.Equal(0.5f, Engine.Gui.Single().color.a, 1);

@@ -21,7 +21,9 @@ public class ScoreBarTests : GameTest
     public void WithTheTargetMissedTheCameraFadesOutToTheIncompleteSummary()
     {
         var level = Level.Build(targetScore: 100, startTime: 10);
+        level.scoreBar.timeUp.tag = "TimeUp";
         Assert.True(Engine.RunUntil(() => level.fade.fadeOut, 20));
+        Assert.Single(GameObject.FindGameObjectsWithTag("TimeUp"));
         Assert.Empty(Engine.LevelsAsked);
         Assert.True(Engine.RunUntil(() => Application.loadedLevelName != "", 3));
 

@@ -83,14 +83,18 @@ public class SpriteDecorTests : GameTest
         var first = decor.Select(Cell).ToArray();
         var changed = new bool[decor.Length];
         bool wrapped = false;
+        int operaChanges = 0;
         for (int i = 0; i < 400; i++)
         {
+            var opera = Cell(decor[7]);
             Engine.Frame();
+            if (Cell(decor[7]) != opera) operaChanges++;
             for (int d = 0; d < decor.Length; d++) changed[d] |= Cell(decor[d]) != first[d];
             wrapped |= far.transform.position.x == -9.165077f;
             Assert.InRange(weed.transform.position.y, 0, 1);
         }
         Assert.Empty(decor.Where((d, i) => !changed[i]).Select(d => d.name));
+        Assert.InRange(operaChanges, 2, 3);
         Assert.True(wrapped);
         Assert.True(weed.transform.position.x < -30);
         Assert.NotEqual(0, spin.transform.rotation.z);

@@ -35,7 +35,7 @@ public class lava_anim_spriteSheet : TNTBarrelExplosion
             if (UnityEngine.PlayerPrefs.GetInt("PlaySfxAudio") == 1)
             {
                 source = (UnityEngine.AudioSource)aSources[0];
-                source.Play();
+                if (!source.isPlaying) source.Play();
             }
             
             StartCoroutine_Auto(Wait());

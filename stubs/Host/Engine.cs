@@ -156,7 +156,7 @@ namespace StandIn
         // ---- the scene ----
         internal static void Register(GameObject g) { scene.Add(g); }
         internal static IEnumerable<GameObject> Live() { return scene.Where(g => g.activeInHierarchy).ToList(); }
-        static List<MonoBehaviour> LiveBehaviours() { return behaviours.Where(IsLive).ToList(); }
+        internal static List<MonoBehaviour> LiveBehaviours() { return behaviours.Where(IsLive).ToList(); }
         static bool IsLive(MonoBehaviour b) { return !b.destroyed && b.gameObject.activeInHierarchy; }
 
         internal static void Added(Component c)
@@ -175,6 +175,12 @@ namespace StandIn
         internal static void Activated(GameObject g)
         {
             foreach (var b in behaviours.ToList()) if (!b.awoken && IsLive(b)) { b.awoken = true; Send(b, "Awake", null); }
+        }
+
+        // OnDisable to the enabled behaviours that were live before a SetActive(false) and are no longer.
+        internal static void Deactivated(List<MonoBehaviour> wereLive)
+        {
+            foreach (var b in wereLive) if (b.enabled && !IsLive(b)) Send(b, "OnDisable", null);
         }
 
         internal static void KeepOnLoad(Object o)

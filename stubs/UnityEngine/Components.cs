@@ -71,7 +71,10 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
+        double started;
+        /// <summary>Seconds since the sound last started; Play starts it again from 0.</summary>
+        public float time { get { return isPlaying ? (float)(Time.real - started) : 0; } }
+        public void Play() { isPlaying = true; started = Time.real; }
         public void Stop() { isPlaying = false; }
     }
 

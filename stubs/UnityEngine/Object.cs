@@ -68,8 +68,10 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             if (selfActive == value) return;
+            var live = Engine.LiveBehaviours();
             selfActive = value;
             if (value) Engine.Activated(this);
+            else Engine.Deactivated(live);
         }
 
 

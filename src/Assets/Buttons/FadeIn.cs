@@ -11,6 +11,7 @@ public class FadeIn : MonoBehaviour {
     public float alpha;
     public int fadeDir;
 	public bool doFadeOut;
+	float fadeInStart, fadeOutStart;
 	public FadeIn() {
 		fadeSpeed = 0.2f;
 		drawDepth = -1000;
@@ -21,6 +22,7 @@ public class FadeIn : MonoBehaviour {
     {
         alpha = 0;
         yield return new WaitForSeconds(4);
+        fadeOutStart = Time.time;
         doFadeOut = true;
     }
     public virtual void OnGUI()
@@ -39,7 +41,8 @@ public class FadeIn : MonoBehaviour {
             alpha += fadeDir * fadeSpeed * Time.deltaTime;
             alpha = Mathf.Clamp01(alpha);
             print(Screen.width);
-            float a = Mathf.Lerp(0, 1, Time.time / 2);
+            if (fadeInStart == 0) fadeInStart = Time.time;
+            float a = Mathf.Lerp(0, 1, (Time.time - fadeInStart) / 2);
             Color tempColor = GUI.color;
             tempColor.a = a;
             GUI.color = tempColor;
@@ -57,7 +60,7 @@ public class FadeIn : MonoBehaviour {
             alpha += -fadeDir * fadeSpeed;
             alpha = Mathf.Clamp01(alpha);
 
-            float a = Mathf.Lerp(1, 0, Time.time / 2);
+            float a = Mathf.Lerp(1, 0, (Time.time - fadeOutStart) / 2);
             Color tempColor = GUI.color;
             tempColor.a = a;
             GUI.color = tempColor;

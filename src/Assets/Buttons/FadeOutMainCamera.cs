@@ -30,7 +30,7 @@ public class FadeOutMainCamera : MonoBehaviour {
 		if(currentColor!=startColor)
 		{
 			
-			currentColor=Color.Lerp(endColor,startColor,Time.time/duration);
+			currentColor=Color.Lerp(endColor,startColor,Time.timeSinceLevelLoad/duration);
 			print (currentColor);
 		}
 	}

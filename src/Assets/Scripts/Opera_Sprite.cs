@@ -23,7 +23,7 @@ public class Opera_Sprite : MonoBehaviour
 	}
 	
 	public virtual IEnumerator play1 () {
-		 changeColor = true;
+		 changeColor = false;
 		 yield return new WaitForSeconds(wait);
          spriteSheet.SetSpriteAnimation(2,3,1,0,3,1); 
          changeColor = false;

@@ -28,8 +28,8 @@ public class Time0 : MonoBehaviour
     {
         if (startTimer == true)
         {
-            //Convert Time.time to round number
-            timeRemaining = Mathf.RoundToInt(totalTime - Time.time + waitTime);
+            //Convert Time.timeSinceLevelLoad to round number
+            timeRemaining = Mathf.RoundToInt(totalTime - Time.timeSinceLevelLoad + waitTime);
             sec = (int)(timeRemaining % 10);
             min = (int)(timeRemaining / 10);
             if (min <= 0)

@@ -28,7 +28,7 @@ public class Time1 : MonoBehaviour
     {
         if (startTimer == true)
         {
-            timeRemaining = Mathf.RoundToInt(totalTime - Time.time + waitTime);
+            timeRemaining = Mathf.RoundToInt(totalTime - Time.timeSinceLevelLoad + waitTime);
             second0 = (int)(timeRemaining % 10);
             second1 = (int)(timeRemaining / 10);
             if (second1 <= 0)

@@ -25,6 +25,7 @@ public class monkey_move : Critter {
         foreach (Collider up in hitColliders) {
             if(up.name.Contains("gem_1-hd") == true){
                 dimondchk = true; 
+                break;
             }
             else{
                 moveSpeed=0;

@@ -36,7 +36,7 @@ public class Throwdynamite : MonoBehaviour
 		if (Input.GetMouseButtonDown(0) && doThrow == a &&  clawScript.item) {
 			print("DoThrow is "+doThrow);
 			RaycastHit hit = new RaycastHit();
-			if (Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit) && hit.collider.tag == "Power Up") {	
+			if (!(rope.localScale.y <= 1.2f) && Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit) && hit.collider.tag == "Power Up") {	
 				minerManSprite.throwDinamite = true;
 				minerManSprite.canThrowDynamite = false;
 	 			cartMove.playIdle = false;

@@ -19,7 +19,7 @@ public class Timer : MonoBehaviour
 
 	public virtual void  FixedUpdate ()
 	{
-		timeRemaining = Mathf.RoundToInt (totalTime - Time.time);
+		timeRemaining = Mathf.RoundToInt (totalTime - Time.timeSinceLevelLoad);
 		timeR = timeRemaining.ToString ();
 		if (timeRemaining < 10 && timeRemaining > 0) {
 			timeR = "0" + timeRemaining.ToString ();

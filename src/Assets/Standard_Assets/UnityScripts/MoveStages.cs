@@ -37,7 +37,7 @@ public class MoveStages : MonoBehaviour
 	public virtual void Update () {
 		if (lerpFlag==true)
 		{
-           transform.position = Vector3.Lerp(initPos, new Vector3 (initPos.x+6.200721f, initPos.y,initPos.z), Time.time*0.5f);
+           transform.position = Vector3.Lerp(initPos, new Vector3 (initPos.x+6.200721f, initPos.y,initPos.z), (Time.time-downTime)*0.5f);
            if (transform.position.x>=initPos.x+6.200721f) lerpFlag = false;
 		}
 	}

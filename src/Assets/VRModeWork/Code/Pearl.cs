@@ -5,6 +5,7 @@ public class Pearl : MonoBehaviour
 {
 	public bool stay;
 	public bool notGrabbed = true;
+	bool waiting;
 	public Selective_cols_rows_playing_spriteSheet spriteSheet;
     public AudioSource pearlOpen;
 
@@ -23,14 +24,20 @@ public class Pearl : MonoBehaviour
 		else 		
 		{
         spriteSheet.SetSpriteAnimation(1,9,0,2,6,6); 
-        StartCoroutine(wait());
+        if (!waiting) StartCoroutine(wait());
 		}
 	}
 	
 	public virtual IEnumerator wait () {
+		waiting = true;
 		yield return new WaitForSeconds(3);
 		stay = true;
+		waiting = false;
 	}	
+
+	void OnDisable () {
+		waiting = false;
+	}
 
     public virtual IEnumerator OnTriggerEnter(Collider other) {
         if (other.name == "claw" && transform.parent) {

@@ -176,7 +176,7 @@ public class ScoreBar : MonoBehaviour
 	   
 	if(timeRemaining <= 2   && timeOver.isPlaying == false)
 	{
-			if(!GameObject.Find("TimeUp"))
+			if(!GameObject.Find("TimeUp(Clone)"))
 		
 		if(isCardboard)
 		{

@@ -83,7 +83,7 @@ public class SwipeControl : MonoBehaviour {
 
     public virtual void Setup() {
 
-        partFactor = 1 * Time.deltaTime/8;
+        partFactor = 1f/partWidth;
 
         smoothValue = float.Parse(currentValue.ToString());
         currentValue = 0;

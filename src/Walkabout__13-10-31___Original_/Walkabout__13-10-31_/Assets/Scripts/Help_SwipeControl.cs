@@ -54,7 +54,7 @@ public class Help_SwipeControl : MonoBehaviour
 
     public  void Setup()
     {
-        partFactor = -1f*Time.deltaTime/8;
+        partFactor = -1f/partWidth;
         smoothValue = UnityBuiltins.parseFloat(currentValue);
         currentValue = 2;
         startValue = 2;
