@@ -68,7 +68,7 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             if (selfActive == value) return;
-            var live = Engine.LiveBehaviours();
+            var live = value ? null : Engine.LiveBehaviours();
             selfActive = value;
             if (value) Engine.Activated(this);
             else Engine.Deactivated(live);

@@ -209,8 +209,8 @@ public class ClawWorking : MonoBehaviour
 		//If the other tag is blue ghost//
 			 }else if(other.CompareTag("BlueGhost")&&childCount< 1){
 				 
-		if(throwDynamite) throwDynamite.target = other.gameObject.transform ;
-		if(throwDynamite) throwDynamite.doThrow = true;
+		if(throwDynamite){ throwDynamite.target = other.gameObject.transform ;
+		throwDynamite.doThrow = true; }
 		childCount = 1 ;
 		print("Collided with " + other.name);
 		
@@ -226,8 +226,8 @@ public class ClawWorking : MonoBehaviour
 		
 		}else if(other.CompareTag("RedGhost")||other.tag.Equals("Poison")){
 			if(childCount< 1){
-		if(throwDynamite) throwDynamite.target = other.gameObject.transform ;
-		if(throwDynamite) throwDynamite.doThrow = true;
+		if(throwDynamite){ throwDynamite.target = other.gameObject.transform ;
+		throwDynamite.doThrow = true; }
 		
 		print("Reghost grabbed");
 		childCount =  1 ;
