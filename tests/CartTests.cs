@@ -2,7 +2,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 3: a click above the ground moves the cart to the clicked point, clamped to min and max.
+// A click above the ground moves the cart to the clicked point, clamped to min and max.
 public class CartTests : GameTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 2: claw mining. The cannon swings, a click on the ground fires the claw, it grabs what it touches and reels
+// Claw mining. The cannon swings, a click on the ground fires the claw, it grabs what it touches and reels
 // it up; the item's mass is scored, and heavy items need the steel cable.
 public class ClawMiningTests : GameTest
 {

@@ -4,7 +4,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 10: critters and what they do when the claw or a collectable meets them; collectables' values.
+// Critters and what they do when the claw or a collectable meets them; collectables' values.
 public class CritterTests : GameTest
 {
     // A critter as a level holds it: tagged, a trigger collider, a body, a sound and the sprite sheet its script plays.

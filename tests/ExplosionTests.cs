@@ -2,7 +2,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 9: dynamite and explosions (MineExplosion, TNTBarrelExplosion, lava_anim_spriteSheet, Throwdynamite).
+// Dynamite and explosions (MineExplosion, TNTBarrelExplosion, lava_anim_spriteSheet, Throwdynamite).
 public class ExplosionTests : GameTest
 {
     static T Explosive<T>(string name, Vector3 position) where T : MineExplosion

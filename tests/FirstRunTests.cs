@@ -2,7 +2,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 1: the first run sets up the player's prefs (CreatePlayerScoreVariables).
+// The first run sets up the player's prefs (CreatePlayerScoreVariables).
 public class FirstRunTests : GameTest
 {
     [Fact]

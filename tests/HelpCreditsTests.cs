@@ -2,7 +2,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 14: help pages and credits (click_help, Help_SwipeControl, BackHelpButton, click_info, About_Swipe, ...).
+// Help pages and credits (click_help, Help_SwipeControl, BackHelpButton, click_info, About_Swipe, ...).
 public class HelpCreditsTests : GameTest
 {
     Transform screen;
@@ -13,8 +13,7 @@ public class HelpCreditsTests : GameTest
 
     static T Button<T>(string name, float x) where T : Component
     {
-        var b = Clickable<T>(name, new Vector3(x, -4, 0));
-        return b;
+        return Clickable<T>(name, new Vector3(x, -4, 0));
     }
 
     // The help screen below the view at y -14: five pages laid out by Help_Example3DObjects, the help and back buttons.

@@ -3,7 +3,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 6: the level summary (ShowLevelSummary) and its buttons (RedirectTOLevel, RedirectTOLevelIncomplete,
+// The level summary (ShowLevelSummary) and its buttons (RedirectTOLevel, RedirectTOLevelIncomplete,
 // Save_n_Exit, Giveup_n_Exit), and the final score (ShowFinalScore).
 public class LevelSummaryTests : GameTest
 {
@@ -11,8 +11,7 @@ public class LevelSummaryTests : GameTest
 
     static T Button<T>(string name, float x) where T : Component
     {
-        var b = Clickable<T>(name, new Vector3(x, 0, 0));
-        return b;
+        return Clickable<T>(name, new Vector3(x, 0, 0));
     }
 
     // The summary screen after a level of this stage, with Coins 100 and a target of 500.

@@ -2,7 +2,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 8: the lives and coins shop (BuyLives, funds_yes, funds_no, buttonActive, click_buy, button_click, Cancel_btn).
+// The lives and coins shop (BuyLives, funds_yes, funds_no, buttonActive, click_buy, button_click, Cancel_btn).
 public class LivesShopTests : GameTest
 {
     GameObject coinsTab, livesTab, close, funds;
@@ -40,8 +40,7 @@ public class LivesShopTests : GameTest
 
     static T Button<T>(string name, float x, float y) where T : Component
     {
-        var b = Clickable<T>(name, new Vector3(x, y, 0));
-        return b;
+        return Clickable<T>(name, new Vector3(x, y, 0));
     }
 
     static void Tap(Component c) { Engine.Click(c.transform.position); }

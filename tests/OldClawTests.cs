@@ -2,7 +2,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 4: the older rope-segment claw (cannon_move, cannon_move_clam, move_cart, move_old_test): after the start
+// The older rope-segment claw (cannon_move, cannon_move_clam, move_cart, move_old_test): after the start
 // delay a click below y 1.23 fires the claw and lays rope segments, the claw brings back a "Static Collectable"
 // and scores its mass; a click above moves the cart.
 public class OldClawTests : GameTest

@@ -2,7 +2,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 11: pause, resume, give up, retry and exit, in a level.
+// Pause, resume, give up, retry and exit, in a level.
 public class PauseTests : GameTest
 {
     readonly Level level;

@@ -2,7 +2,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 7: the power-up store (SelectPowerup1, SpentAmount, StoreGirlanimation1, Store_button_play/back).
+// The power-up store (SelectPowerup1, SpentAmount, StoreGirlanimation1, Store_button_play/back).
 public class PowerUpStoreTests : GameTest
 {
     Selective_cols_rows_playing_spriteSheet girl;

@@ -3,7 +3,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 17: read-outs of coins, dynamites, lives, timers and FPS.
+// Read-outs of coins, dynamites, lives, timers and FPS.
 public class ReadoutTests : GameTest
 {
     static readonly Texture2D[] Numbers = Enumerable.Range(0, 10).Select(i => new Texture2D(1, 1) { name = "" + i }).ToArray();

@@ -3,7 +3,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 12: region and level selection (SwipeControl, Example3DObjects, LoadDesireLevel, level loaders, stage drags).
+// Region and level selection (SwipeControl, Example3DObjects, LoadDesireLevel, level loaders, stage drags).
 public class RegionSelectionTests : GameTest
 {
     static readonly string[] Names = { "austrelian_outback", "great_barrier_reef", "sydney", "maui", "honolulu",
@@ -18,8 +18,7 @@ public class RegionSelectionTests : GameTest
     static TextMesh Text(string name) { return Shown(name).AddComponent<TextMesh>(); }
     static T Button<T>(string name, float x) where T : Component
     {
-        var b = Clickable<T>(name, new Vector3(x, 0, 0));
-        return b;
+        return Clickable<T>(name, new Vector3(x, 0, 0));
     }
 
     // The region screen: ten regions under "Screen Objects Holder", each with its LoadDesireLevel button.

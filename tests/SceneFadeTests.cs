@@ -3,7 +3,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 15: scene fades (FadeInMainCamera, FadeIn, FadeOutMainCamera, FadeReady, ScaleGuiTexture).
+// Scene fades (FadeInMainCamera, FadeIn, FadeOutMainCamera, FadeReady, ScaleGuiTexture).
 public class SceneFadeTests : GameTest
 {
     static FadeInMainCamera CameraFade(float alpha)

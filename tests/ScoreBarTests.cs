@@ -2,7 +2,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 5: the score bar and the level timer. When time runs out the level is won or lost against the target.
+// The score bar and the level timer. When time runs out the level is won or lost against the target.
 public class ScoreBarTests : GameTest
 {
     [Fact]

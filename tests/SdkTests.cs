@@ -5,7 +5,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 18: analytics events (Apsalar), ads (PlayHaven) and the calls the game makes to them.
+// Analytics events (Apsalar), ads (PlayHaven) and the calls the game makes to them.
 public class SdkTests : GameTest
 {
     [Fact]

@@ -2,13 +2,12 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 13: settings, music and sound (click_settings, click_sound, click_music, LevelBgSource, SoundToggle, ...).
+// Settings, music and sound (click_settings, click_sound, click_music, LevelBgSource, SoundToggle, ...).
 public class SettingsAudioTests : GameTest
 {
     static T Button<T>(string name, float x) where T : Component
     {
-        var b = Clickable<T>(name, new Vector3(x, -3, 0));
-        return b;
+        return Clickable<T>(name, new Vector3(x, -3, 0));
     }
 
     static click_sound Sound()

@@ -3,7 +3,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Job 16: sprite-sheet animation (Selective_cols_rows_playing_spriteSheet) and the decor that plays it or moves.
+// Sprite-sheet animation (Selective_cols_rows_playing_spriteSheet) and the decor that plays it or moves.
 public class SpriteDecorTests : GameTest
 {
     static Selective_cols_rows_playing_spriteSheet Sheet(GameObject go)
