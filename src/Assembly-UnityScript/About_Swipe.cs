@@ -40,7 +40,7 @@ public class About_Swipe : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator StopCredits()
     {
-        yield return new UnityEngine.WaitForSeconds((float)this.pauseDelayTime);
+        yield return new UnityEngine.WaitForSeconds(this.pauseDelayTime);
         this.takePause = false;
     }
 

@@ -17,7 +17,7 @@ public class BackHelpButton : Store_button_click
     public override void OnMouseDown()
     {
         base.OnMouseDown();
-        this.renderer.material.SetFloat("_Blend", (float)1);
+        this.renderer.material.SetFloat("_Blend", 1);
     }
 
     public override void OnMouseUp()

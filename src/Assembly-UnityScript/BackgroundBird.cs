@@ -63,8 +63,8 @@ public class BackgroundBird : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator Wait()
     {
-        yield return new UnityEngine.WaitForSeconds((float)5);
-        UnityEngine.MonoBehaviour.print((object)"hjdffk");
+        yield return new UnityEngine.WaitForSeconds(5);
+        UnityEngine.MonoBehaviour.print("hjdffk");
     }
 
     public virtual void Main()

@@ -48,12 +48,12 @@ public class Badger : Critter
 
     public virtual System.Collections.IEnumerator OnTriggerEnter(UnityEngine.Collider other)
     {
-        if ((other.tag == "Static Collectable") && !((bool)this.transform.parent))
+        if ((other.tag == "Static Collectable") && !this.transform.parent)
         {
             if (UnityEngine.PlayerPrefs.GetInt("PlaySfxAudio") == 1) this.audioEarObj.Play();
             this.triggered = true;
             UnityEngine.Object.Destroy(other.gameObject);
-            yield return new UnityEngine.WaitForSeconds((float)2);
+            yield return new UnityEngine.WaitForSeconds(2);
             this.triggered = false;
         }
         else if ((other.tag == "Claw"))
@@ -67,7 +67,7 @@ public class Badger : Critter
 
     public virtual System.Collections.IEnumerator gameDelay()
     {
-        yield return new UnityEngine.WaitForSeconds((float)4);
+        yield return new UnityEngine.WaitForSeconds(4);
         this.moveSpeed = this.movingSpeed;
     }
 }

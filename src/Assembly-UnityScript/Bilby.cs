@@ -56,7 +56,7 @@ public class Bilby : Critter
                 this.GenerateRandomNumbers();
                 this.currTravelTime = 0;
                 this.shouldMove = false;
-                UnityEngine.MonoBehaviour.print((object)(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Upadate sm ", this.shouldMove), " time "), UnityEngine.Time.time), " currTime="), this.currTravelTime)));
+                UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Upadate sm ", this.shouldMove), " time "), UnityEngine.Time.time), " currTime="), this.currTravelTime));
             }
 
             if (!this.shouldMove) this.StartCoroutine(this.Wait());
@@ -66,15 +66,15 @@ public class Bilby : Critter
     public virtual void GenerateRandomNumbers()
     {
         this.dt = UnityEngine.Random.Range(this.minRestTime, this.maxRestTime);
-        this.ran = UnityEngine.Random.Range((int)(this.minTravelTime + 2), this.maxTravelTime);
+        this.ran = UnityEngine.Random.Range(this.minTravelTime + 2, this.maxTravelTime);
     }
 
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
-        if (other.name == "claw" && ((bool)this.transform.parent))
+        if (other.name == "claw" && this.transform.parent)
         {
             this.shouldMove = false;
-            if (UnityEngine.PlayerPrefs.GetInt("PlaySfxAudio") == 1) ((UnityEngine.AudioSource)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.AudioSource))).Play();
+            if (UnityEngine.PlayerPrefs.GetInt("PlaySfxAudio") == 1) ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).Play();
             base.PlaySelectiveSpriteSheet(5, 4, 1, 1, 5, 10);
         }
     }
@@ -83,6 +83,6 @@ public class Bilby : Critter
     {
         yield return new UnityEngine.WaitForSeconds(this.dt);
         this.shouldMove = true;
-        UnityEngine.MonoBehaviour.print((object)(Boo.Lang.Runtime.RuntimeServices.op_Addition("Wait sm ", this.shouldMove)));
+        UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition("Wait sm ", this.shouldMove));
     }
 }

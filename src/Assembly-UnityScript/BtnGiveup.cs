@@ -18,12 +18,12 @@ public class BtnGiveup : Store_button_click
 
     public override void OnMouseDown()
     {
-        this.renderer.material.SetFloat("_Blend", (float)1);
+        this.renderer.material.SetFloat("_Blend", 1);
     }
 
     public override void OnMouseUp()
     {
-        this.renderer.material.SetFloat("_Blend", (float)0);
+        this.renderer.material.SetFloat("_Blend", 0);
         this.btnGiveup.active = true;
     }
 }

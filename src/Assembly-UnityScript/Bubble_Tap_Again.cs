@@ -18,7 +18,7 @@ public class Bubble_Tap_Again : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator wait()
     {
-        yield return new UnityEngine.WaitForSeconds((float)2);
+        yield return new UnityEngine.WaitForSeconds(2);
     }
 
     public virtual void Main()

@@ -17,12 +17,12 @@ public class Cancel_btn : UnityEngine.MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        this.renderer.material.SetFloat("_Blend", (float)1);
+        this.renderer.material.SetFloat("_Blend", 1);
     }
 
     public virtual void OnMouseUp()
     {
-        this.renderer.material.SetFloat("_Blend", (float)0);
+        this.renderer.material.SetFloat("_Blend", 0);
         this.panelConfirm.active = false;
     }
 

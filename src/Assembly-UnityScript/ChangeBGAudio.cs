@@ -12,9 +12,9 @@ public class ChangeBGAudio : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         this.bgAudio = UnityEngine.GameObject.Find("Game_Level_Audio(Clone)");
-        if ((bool)this.bgAudio && (bool)this.clip && !((this.bgAudio.audio.clip as UnityEngine.AudioClip)).name.Equals(((UnityEngine.Object)this.clip).name))
+        if (this.bgAudio && this.clip && !this.bgAudio.audio.clip.name.Equals(this.clip.name))
         {
-            UnityEngine.MonoBehaviour.print((object)(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("clip ", this.clip.name), " bgClip "), (this.bgAudio.audio.clip as UnityEngine.AudioClip).name)));
+            UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("clip ", this.clip.name), " bgClip "), this.bgAudio.audio.clip.name));
             this.bgAudio.audio.Stop();
             this.bgAudio.audio.clip = this.clip;
             this.bgAudio.audio.Play();

@@ -31,7 +31,7 @@ public class Clam_Sprite : UnityEngine.MonoBehaviour
     {
         this.clamWorking = true;
         this.close = true;
-        this.pearl = ((UnityEngine.Component)this.transform.GetChild(0)).gameObject;
+        this.pearl = this.transform.GetChild(0).gameObject;
         this.pearl.SetActive(false);
         this.t = UnityEngine.Random.Range(UnityEngine.Random.Range(3, 7), UnityEngine.Random.Range(5, 9));
     }
@@ -50,7 +50,7 @@ public class Clam_Sprite : UnityEngine.MonoBehaviour
             else if (this.open)
             {
                 this.transform.tag = "Untagged";
-                this.source.audio.clip = this.audioClipArr[(int)0];
+                this.source.audio.clip = this.audioClipArr[0];
                 if (UnityEngine.PlayerPrefs.GetInt("PlaySfxAudio") == 1) this.source.Play();
                 this.StartCoroutine(this.Wait2());
                 this.open = false;
@@ -66,10 +66,10 @@ public class Clam_Sprite : UnityEngine.MonoBehaviour
             {
                 this.StartCoroutine(this.Wait4());
                 this.repeat = false;
-                this.spriteSheet.SetSpriteAnimation(2, 3, 0, 0, 6, ((int)- 2));
+                this.spriteSheet.SetSpriteAnimation(2, 3, 0, 0, 6, -2);
             }
 
-            if ((bool)this.pearl) return;
+            if (this.pearl) return;
             this.clamWorking = false;
             this.transform.tag = "Static Collectable";
             this.spriteSheet.SetSpriteAnimation(2, 3, 0, 0, 1, 5);
@@ -78,7 +78,7 @@ public class Clam_Sprite : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator Wait()
     {
-        yield return new UnityEngine.WaitForSeconds((float)this.t);
+        yield return new UnityEngine.WaitForSeconds(this.t);
         this.repeat = false;
         this.stay = false;
         this.open = true;
@@ -99,14 +99,14 @@ public class Clam_Sprite : UnityEngine.MonoBehaviour
         this.pearl.SetActive(true);
         this.pearl.transform.position = this.transform.position + new UnityEngine.Vector3(0F, 0.2F, 0.2F);
         this.pearl.transform.rotation = this.transform.rotation;
-        yield return new UnityEngine.WaitForSeconds((float)5);
+        yield return new UnityEngine.WaitForSeconds(5);
         this.repeat = true;
         this.close = false;
     }
 
     public virtual System.Collections.IEnumerator Wait4()
     {
-        if (((UnityEngine.Object)this.pearl.transform.parent).name == "Clam") this.pearl.SetActive(false);
+        if (this.pearl.transform.parent.name == "Clam") this.pearl.SetActive(false);
         yield return new UnityEngine.WaitForSeconds(0.3F);
         this.close = true;
         this.stay = false;
@@ -115,9 +115,9 @@ public class Clam_Sprite : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator OnTriggerEnter(UnityEngine.Collider other)
     {
-        if (other.tag.Equals("Claw") && this.transform.tag == "Static Collectable" && ((bool)this.transform.parent))
+        if (other.tag.Equals("Claw") && this.transform.tag == "Static Collectable" && this.transform.parent)
         {
-            this.source.audio.clip = this.audioClipArr[(int)1];
+            this.source.audio.clip = this.audioClipArr[1];
             if (UnityEngine.PlayerPrefs.GetInt("PlaySfxAudio") == 1) this.source.Play();
             this.clamWorking = false;
             yield return new UnityEngine.WaitForSeconds(0.1F);

@@ -37,7 +37,7 @@ public class mine_Sprite : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator play2()
     {
-        if ((bool)spriteSheet)
+        if (spriteSheet)
         {
             spriteSheet.SetSpriteAnimation(3, 4, 3, 2, 12, -5);
             yield return new UnityEngine.WaitForSeconds(wait);
@@ -47,7 +47,7 @@ public class mine_Sprite : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator play1()
     {
-        if ((bool)spriteSheet)
+        if (spriteSheet)
         {
             spriteSheet.SetSpriteAnimation(3, 4, 0, 0, 12, 5);
             yield return new UnityEngine.WaitForSeconds(wait);

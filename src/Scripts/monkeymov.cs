@@ -140,7 +140,7 @@ public class monkeymov : Critter
     public virtual System.Collections.IEnumerator OnTriggerEnter(UnityEngine.Collider other)
     {
         UnityEngine.MonoBehaviour.print("trigger");
-        if (other.tag == "Claw" && (bool)transform.parent)
+        if (other.tag == "Claw" && transform.parent)
         {
             shouldMove = false;
             playSpriteSec = false;

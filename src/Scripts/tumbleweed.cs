@@ -18,7 +18,7 @@ public class tumbleweed : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator OnTriggerEnter(UnityEngine.Collider other)
     {
-        if ((bool)other.collider)
+        if (other.collider)
         {
             yield return new UnityEngine.WaitForSeconds(3);
             transform.position = obj.transform.position;

@@ -50,7 +50,7 @@ public class SelectPowerup1 : MonoBehaviour {
 		min = transform.position.y;
 		spritePlay = (StoreGirlanimation1)GameObject.Find("girl").GetComponent(typeof(StoreGirlanimation1));
 		selectFlag = false;
-		 powerUps = GameObject.FindGameObjectsWithTag("Power Up") as GameObject[];
+		 powerUps = GameObject.FindGameObjectsWithTag("Power Up");
 	}
 	
 	public virtual void  Update (){

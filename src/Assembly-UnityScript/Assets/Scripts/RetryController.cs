@@ -22,7 +22,7 @@ public class Retry : Store_button_click
 		base.Start();
 		
 		
-		camScript = (FadeInMainCamera)((Component)(UnityEngine. Camera.main)).GetComponent(typeof(FadeInMainCamera));
+		camScript = (FadeInMainCamera)UnityEngine. Camera.main.GetComponent(typeof(FadeInMainCamera));
 		resumeBtn =  UnityEngine.GameObject.Find("Resume").transform;
 		giveUpBtn =  UnityEngine.GameObject.Find("GiveUp").transform;
 		musicBtn =  UnityEngine.GameObject.Find("music").transform;
