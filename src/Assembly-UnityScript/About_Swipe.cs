@@ -28,14 +28,12 @@ public class About_Swipe : UnityEngine.MonoBehaviour
 
     public virtual void move()
     {
-        float vs0;
-        UnityEngine.Vector3 vs1;
-        vs0 = this.textArea.transform.position.y + 0.003F;
-        vs1 = this.textArea.transform.position;
-        float vs2;
-        vs1.y = vs2 = vs0;
-        UnityEngine.Vector3 vs3;
-        this.textArea.transform.position = vs3 = vs1;
+        float newY;
+        UnityEngine.Vector3 textPosition;
+        newY = this.textArea.transform.position.y + 0.003F;
+        textPosition = this.textArea.transform.position;
+        textPosition.y = newY;
+        this.textArea.transform.position = textPosition;
     }
 
     public virtual System.Collections.IEnumerator StopCredits()

@@ -23,43 +23,41 @@ public class Arrow : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        UnityEngine.Vector3 vs4;
-        UnityEngine.RaycastHit vs5;
-        UnityEngine.Vector3 vs9;
-        vs4 = UnityEngine.Input.mousePosition;
-        vs5 = new UnityEngine.RaycastHit();
-        if ((bool)this.object1)
+        UnityEngine.Vector3 mousePosition;
+        UnityEngine.RaycastHit hit;
+        UnityEngine.Vector3 clickPoint;
+        mousePosition = UnityEngine.Input.mousePosition;
+        hit = new UnityEngine.RaycastHit();
+        if (this.object1)
         {
-            float vs6;
-            UnityEngine.Vector3 vs7;
+            float newZ;
+            UnityEngine.Vector3 arrowPosition;
             if (this.object1.transform.position.x == this.cart.transform.position.x)
             {
-                vs6 = this.object1.transform.position.z - 2;
-                vs7 = this.object1.transform.position;
-                float vs8;
-                vs7.z = vs8 = vs6;
-                UnityEngine.Vector3 vs12;
-                this.object1.transform.position = vs12 = vs7;
+                newZ = this.object1.transform.position.z - 2;
+                arrowPosition = this.object1.transform.position;
+                arrowPosition.z = newZ;
+                this.object1.transform.position = arrowPosition;
             }
         }
 
         if (UnityEngine.Input.GetMouseButtonDown(0))
         {
-            vs9 = UnityEngine.Camera.main.ScreenToWorldPoint(vs4);
-            if (!(vs9.y < 1.68F))
+            clickPoint = UnityEngine.Camera.main.ScreenToWorldPoint(mousePosition);
+            if (!(clickPoint.y < 1.68F))
             {
-                vs9.z = -1.874007F;
-                vs9.y = 2.050334F;
+                clickPoint.z = -1.874007F;
+                clickPoint.y = 2.050334F;
                 if (this.noOfArrows == 0)
                 {
-                    this.object1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.object1, vs9, UnityEngine.Quaternion.Euler(90F, 0, 0));
+                    this.object1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.object1, clickPoint, UnityEngine.Quaternion.Euler(90F, 0, 0));
                     this.noOfArrows = 1;
                 }
                 else if (this.noOfArrows > 0)
                 {
-                    if (!(vs9.x < this.cartScript.max)) this.object1.transform.position = new UnityEngine.Vector3(this.cartScript.max, 2.050334F, -1.874007F);
-                    else if (!(vs9.x > this.cartScript.min)) this.object1.transform.position = new UnityEngine.Vector3(this.cartScript.min, 2.050334F, -1.874007F);
-                    else this.object1.transform.position = new UnityEngine.Vector3(vs9.x, 2.050334F, -1.874007F);
+                    if (!(clickPoint.x < this.cartScript.max)) this.object1.transform.position = new UnityEngine.Vector3(this.cartScript.max, 2.050334F, -1.874007F);
+                    else if (!(clickPoint.x > this.cartScript.min)) this.object1.transform.position = new UnityEngine.Vector3(this.cartScript.min, 2.050334F, -1.874007F);
+                    else this.object1.transform.position = new UnityEngine.Vector3(clickPoint.x, 2.050334F, -1.874007F);
                 }
             }
         }

@@ -19,29 +19,23 @@ public class Arrow_Destroy : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
-        UnityEngine.MonoBehaviour.print((object)(Boo.Lang.Runtime.RuntimeServices.op_Addition("in arrow destroy ", other.collider.name)));
-        float vs10;
-        UnityEngine.Vector3 vs11;
-        UnityEngine.Vector3 vs12;
-        vs10 = this.transform.position.z - 2;
-        vs11 = this.transform.position;
-        float vs13;
-        vs11.z = vs13 = vs10;
-        this.transform.position = vs12 = vs11;
+        UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition("in arrow destroy ", other.collider.name));
+        float newZ;
+        UnityEngine.Vector3 position;
+        newZ = this.transform.position.z - 2;
+        position = this.transform.position;
+        position.z = newZ;
+        this.transform.position = position;
     }
 
     public virtual void Update()
     {
         if (this.ropeScript.clawRelease || this.ropeScript.returningClaw)
         {
-            float vs14;
-            UnityEngine.Vector3 vs15;
-            UnityEngine.Vector3 vs16;
-            vs14 = ((float)- 12);
-            vs15 = this.transform.position;
-            float vs17;
-            vs15.z = vs17 = vs14;
-            this.transform.position = vs16 = vs15;
+            UnityEngine.Vector3 position;
+            position = this.transform.position;
+            position.z = -12;
+            this.transform.position = position;
         }
     }
 

@@ -22,14 +22,12 @@ public class BackHelpButton : Store_button_click
 
     public override void OnMouseUp()
     {
-        UnityEngine.Vector3 vs18;
+        UnityEngine.Vector3 helpPosition;
         base.OnMouseUp();
-        this.renderer.material.SetFloat("_Blend", (float)0);
-        vs18 = this.helpScreen.transform.position;
-        float vs20;
-        vs18.y = vs20 = -14;
-        UnityEngine.Vector3 vs22;
-        this.helpScreen.transform.position = vs22 = vs18;
+        this.renderer.material.SetFloat("_Blend", 0);
+        helpPosition = this.helpScreen.transform.position;
+        helpPosition.y = -14;
+        this.helpScreen.transform.position = helpPosition;
         this.curPos.currentValue = 2;
     }
 }

@@ -18,8 +18,7 @@ public class Time1 : MonoBehaviour
 
     IEnumerator Start()
     {
-        Transform s1 = sec1;
-        s1.renderer.material.SetTexture("_MainTex", numberTextures[startSec]);
+        sec1.renderer.material.SetTexture("_MainTex", numberTextures[startSec]);
         yield return new WaitForSeconds(waitTime);
         startTimer = true;
     }
@@ -39,10 +38,8 @@ public class Time1 : MonoBehaviour
             {
                 second0 = 0;
             }
-            Transform s0 = sec0;
-            s0.renderer.material.SetTexture("_MainTex", numberTextures[second0]);
-            Transform s1 = sec1;
-            s1.renderer.material.SetTexture("_MainTex", numberTextures[second1]);
+            sec0.renderer.material.SetTexture("_MainTex", numberTextures[second0]);
+            sec1.renderer.material.SetTexture("_MainTex", numberTextures[second1]);
         }
     }
 }

@@ -20,22 +20,20 @@ public class cannon_move : MonoBehaviour
 	
      public virtual void Update ()
 	{
-     bool true_ = true;		
 	if(count==false)
       {
       cart.move=false;
       initp=c_r.transform.position;
       StartCoroutine(c.trans());
       }
-	else if(count==true_)
+	else if(count==true)
 	{
       rope.renderer.material.SetTexture("_MainTex", c.ropeTextures[0]);
       transform.localRotation=Quaternion.Euler(0,Mathf.Sin(Time.time*speed)*80+ang0,0);
 	}
     }
   public virtual  void  togg (){
-        bool true_ = true;
-		if(count==true_)
+		if(count==true)
           count=false;
     	else
    		{   

@@ -110,7 +110,6 @@ public class cannon_move_clam : MonoBehaviour
     }
 		public virtual IEnumerator trans ()
 		{
-				var true_ = true;
 				if (caught == false) {
 						claw_r.transform.localRotation = Quaternion.Euler (0, -20, 0);
 						claw_l.transform.localRotation = Quaternion.Euler (0, 20, 0);
@@ -119,7 +118,7 @@ public class cannon_move_clam : MonoBehaviour
 				GameObject r = null;
 				float sqrL = (cannon_han.transform.position - r1.transform.position).sqrMagnitude;
 
-				if (sqrL >= 1.7f && ret != true_) {
+				if (sqrL >= 1.7f && ret != true) {
 						r = (GameObject)Instantiate (r1, r_r.transform.position, r_r.transform.rotation);
 						r.transform.parent = rope.transform;
 						r.transform.localScale = Vector3.one;
@@ -156,10 +155,10 @@ public class cannon_move_clam : MonoBehaviour
                     }
                     ((cannon_move)cannon_han.GetComponent(typeof(cannon_move))).togg();
 				}
-				if (flag1 == true_)
+				if (flag1 == true)
 						transform.position = transform.position + transform.forward * speed * Time.deltaTime;
 				
-				if (ret == true_) {
+				if (ret == true) {
 						rope.renderer.material.SetTexture ("_MainTex", ropeTextures [0]);
 						if (sqrL < 0.04f && r1.name != "0" && r1.name != "rope") {
 								string na = i.ToString ();

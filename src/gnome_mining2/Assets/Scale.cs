@@ -123,13 +123,12 @@ public class Scale : MonoBehaviour {
     void FixedUpdate () 
 	{
         
-        bool clickBool = true;
 
         GameObject tutBool = GameObject.Find("clickBool");
 
         if (PlayerPrefs.GetInt("paused") == 1) { if (tutBool) tutBool.SetActive(false); }
 
-        else if (wait == clickBool)
+        else if (wait == true)
         {
             if (tutBool == null) return;
             tutBool.SetActive(false);

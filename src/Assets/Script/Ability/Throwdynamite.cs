@@ -32,8 +32,7 @@ public class Throwdynamite : MonoBehaviour
 
 	public virtual void  Update ()
 	{
-		bool a = true;
-		if (Input.GetMouseButtonDown(0) && doThrow == a &&  clawScript.item) {
+		if (Input.GetMouseButtonDown(0) && doThrow == true &&  clawScript.item) {
 			print("DoThrow is "+doThrow);
 			RaycastHit hit = new RaycastHit();
 			if (!(rope.localScale.y <= 1.2f) && Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit) && hit.collider.tag == "Power Up") {	

@@ -28,7 +28,7 @@ public class MineExplosion : MonoBehaviour
         explodeTag = true;
         explode = true;
         var tempColor = gameObject.transform.renderer.material.color;
-        float tempAlpha = tempColor.a = 0;
+        tempColor.a = 0;
              gameObject.transform.renderer.material.color = tempColor;
 
         if (explode)

@@ -43,10 +43,9 @@ public class click_settings : Store_button_click {
     }
     public virtual IEnumerator click ()
     {
-        bool yh = true;
         float i = 0;
         float rate = 1.0f/time;
-        if(menu_up==yh)
+        if(menu_up==true)
         {
             msc.active = true;
             snd.active = true;

@@ -92,7 +92,6 @@ public class cart_move : MonoBehaviour
 		
 		if(move && moveFlag)
 		{
-			var moveSp = moveSpeed;
 			
 			
 			
@@ -115,7 +114,7 @@ public class cart_move : MonoBehaviour
 			
 			if(hit.point.x >= max)
 			{
-			obj.transform.position = new Vector3(Mathf.MoveTowards(obj.transform.position.x, (max), moveSp), obj.transform.position.y, obj.transform.position.z);
+			obj.transform.position = new Vector3(Mathf.MoveTowards(obj.transform.position.x, (max), moveSpeed), obj.transform.position.y, obj.transform.position.z);
 				print ("still moving to max");
 				
 				placeArrow = true;
@@ -132,7 +131,7 @@ public class cart_move : MonoBehaviour
 			
 			else if (hit.point.x <= min) 
 			{
-				obj.transform.position = new Vector3(Mathf.MoveTowards(obj.transform.position.x, (min), moveSp), obj.transform.position.y, obj.transform.position.z);
+				obj.transform.position = new Vector3(Mathf.MoveTowards(obj.transform.position.x, (min), moveSpeed), obj.transform.position.y, obj.transform.position.z);
 				print ("still moving to min");
 				
 				placeArrow = true;
@@ -151,7 +150,7 @@ public class cart_move : MonoBehaviour
 			
 			else if (hit.point.x < max || hit.point.x > min)
 			{
-				obj.transform.position = new Vector3(Mathf.MoveTowards(obj.transform.position.x, (hit.point.x), moveSp), obj.transform.position.y, obj.transform.position.z);
+				obj.transform.position = new Vector3(Mathf.MoveTowards(obj.transform.position.x, (hit.point.x), moveSpeed), obj.transform.position.y, obj.transform.position.z);
 				
 				if(!audioMoveCart.isPlaying && PlayerPrefs.GetInt("PlaySfxAudio") == 1) 
 				audioMoveCart.Play();

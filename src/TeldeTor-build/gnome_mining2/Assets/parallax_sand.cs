@@ -18,10 +18,9 @@ public class parallax_sand : MonoBehaviour {
 		if(transform.position.x>=12.52723f)
 		{
 			
-			var c = -12.51678f;
 			
 			var adj = transform.position;
-			adj.x = c;
+			adj.x = -12.51678f;
 			transform.position = adj;
 			
 		}

@@ -23,18 +23,16 @@ public class dolfin : MonoBehaviour
 	public virtual void  FixedUpdate ()
 	{
 		if(play){
-			int a =1;
 			Color c = transform.renderer.material.color;
-			c.a = a;
+			c.a = 1;
 			transform.renderer.material.color = c;
 			spriteSheet.SetSpriteAnimation( 4 ,  6 ,  0 ,  0 ,  24 ,  10 );
 			Vector3 pos = transform.position;
 			pos.x -= 0.007f ;
 			transform.position = pos;
 			if(spriteSheet.offset.x == 0.5f && spriteSheet.offset.y <= -2.980232e-08f){
-				int b = 0;
 				Color c2 = transform.renderer.material.color;
-				c2.a = b;
+				c2.a = 0;
 				transform.renderer.material.color = c2;
 				play = false;
 				Vector3 startPos = transform.position;
@@ -50,9 +48,8 @@ public class dolfin : MonoBehaviour
 	public virtual IEnumerator  Wait ()
 	{
 		print("wait");
-		int a =0;
 		Color c = transform.renderer.material.color;
-		c.a = a;
+		c.a = 0;
 		transform.renderer.material.color = c;
 		yield return new WaitForSeconds(2.36f);
 		play = true;

@@ -305,14 +305,12 @@ public class SwipeControl : MonoBehaviour {
             stageScoreIndicator.text = " ";
             levelClearMemo[curLvl-1].active = false;
 
-            float foo = 40;
             Vector3 vecLevel = levelAnim.transform.localPosition;
-            vecLevel.x = foo;
+            vecLevel.x = 40;
             levelAnim.transform.localPosition = vecLevel;
 
-            float ra = 12;
             Vector3 vecRightBarAnim = rightBarAnim.transform.localPosition;
-            vecRightBarAnim.x = ra;
+            vecRightBarAnim.x = 12;
             rightBarAnim.transform.localPosition = vecRightBarAnim;
 
 
