@@ -252,7 +252,7 @@ public class CritterTests : GameTest
         foreach (Size s in Enum.GetValues(typeof(Size))) new GameObject("gold").AddComponent<StaticCollectable>().size = s;
         Engine.Frame();
         Console.SetOut(stdout);
-        foreach (var v in new[] { 10, 20, 30, 40 }) Assert.Contains("value_ " + v + Environment.NewLine + "weight " + v, log.ToString());
+        foreach (var v in new[] { 10, 20, 30, 40 }) Assert.Contains("value " + v + Environment.NewLine + "weight " + v, log.ToString());
 
         Rigidbody Bag() { var b = new GameObject("bag"); b.AddComponent<MysteryBag>(); return b.AddComponent<Rigidbody>(); }
         var plain = Bag();

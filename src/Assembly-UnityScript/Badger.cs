@@ -28,7 +28,7 @@ public class Badger : Critter
         base.Start();
         this.moveSpeed = 0;
         this.isCollectable = true;
-        this.value_ = 20;
+        this.value = 20;
         this.weight = 20;
         this.horizontalMove = true;
         this.startPoint = this.badgerStartPoint;

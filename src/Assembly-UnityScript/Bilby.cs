@@ -25,7 +25,7 @@ public class Bilby : Critter
     public override void Start()
     {
         this.isCollectable = true;
-        this.value_ = 10;
+        this.value = 10;
         this.weight = 10;
         this.horizontalMove = true;
         this.minRestTime = 1F;

@@ -15,7 +15,7 @@ public class monkeymov : Critter
     public virtual void Start()
     {
         isCollectable = true;
-        value_ = 10;
+        value = 10;
         weight = 10;
         verticalMove = true;
         minRestTime = 1;

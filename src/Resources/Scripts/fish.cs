@@ -139,7 +139,7 @@ public class Fish : Critter {
             if(Time.time < eatingTime)
             {
                 eating = true;
-                sn(colCount, rowCount, attackRowNo, attackColNo, attackTotalCells, eatingFishFPS);		            
+                PlaySpriteSheet(colCount, rowCount, attackRowNo, attackColNo, attackTotalCells, eatingFishFPS);		            
                 Destroy(CollidingObject);
                 yield return new WaitForSeconds(2.3f) ;
                 isAttacking = false;
@@ -148,7 +148,7 @@ public class Fish : Critter {
         }
     }
 
-    internal void sn(int colCount, int rowCount, int rowNumber, int colNumber, int totalCells, int fps){    
+    internal void PlaySpriteSheet(int colCount, int rowCount, int rowNumber, int colNumber, int totalCells, int fps){    
         PlaySelectiveSpriteSheet(colCount, rowCount, rowNumber, colNumber, totalCells, fps);
     }
 }

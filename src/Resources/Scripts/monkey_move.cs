@@ -11,7 +11,7 @@ public class monkey_move : Critter {
     void  Start ()
     {
         isCollectable = true;
-        value_ = 10;	
+        value = 10;	
         weight = 10;
         verticalMove = true;
         minRestTime = 1f;

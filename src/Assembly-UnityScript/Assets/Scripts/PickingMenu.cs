@@ -65,8 +65,8 @@ public class SelectPowerup1 : MonoBehaviour {
 	  		transform.position = new Vector3(transform.position.x,startShakePos+xShake,transform.position.z);
 	  		if (tapAgain)
 			{
-				GameObject obj = GameObject.Find("Bubble_Tap_Again");
-				obj.renderer.enabled = true;
+				GameObject tapAgainBubble = GameObject.Find("Bubble_Tap_Again");
+				tapAgainBubble.renderer.enabled = true;
 			}
 			tapAgain=false;
 		

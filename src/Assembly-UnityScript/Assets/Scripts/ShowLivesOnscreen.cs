@@ -7,8 +7,8 @@ public class ShowLivesOnPackScreen : MonoBehaviour
 	// Update is called once per frame
 	public virtual void  Update (){
 	
-		TextMesh num = (TextMesh)GetComponent(typeof(TextMesh));
-		num.text = "" + PlayerPrefs.GetInt("Lives") + " Lives";
+		TextMesh textMesh = (TextMesh)GetComponent(typeof(TextMesh));
+		textMesh.text = "" + PlayerPrefs.GetInt("Lives") + " Lives";
 	}
 	
 	public virtual void  Main (){}

@@ -16,7 +16,7 @@ public class Spider : Critter
 	{
 		
 		isCollectable = true;
-		value_ = 10;
+		value = 10;
 		weight = 15;
 		horizontalMove = true;
 		minRestTime = 1f;

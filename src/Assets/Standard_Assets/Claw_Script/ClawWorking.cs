@@ -284,9 +284,9 @@ public class ClawWorking : MonoBehaviour
 		
 		if(item && (item.tag.Equals("Poison")||item.CompareTag("RedGhost"))){
 		k = Mathf.Abs(item.localScale.x);
-		Vector3 l = item.localScale;
-		l.x = k;
-		item.localScale = l;
+		Vector3 scale = item.localScale;
+		scale.x = k;
+		item.localScale = scale;
 		
 		collected =  false ;
 		scalePoisonousObject =  true ;

@@ -6,7 +6,7 @@ public class click_music : Store_button_click {
     public Material music_off_mat;
     public Material music_down_mat;
 	
-    internal bool f= true;
+    internal bool musicOn= true;
     internal GameObject bgAudio;
     void  Start ()
     {
@@ -15,12 +15,12 @@ public class click_music : Store_button_click {
         if(PlayerPrefs.GetInt("PlayBgAudio") == 1)
         {
             renderer.material = music_on_mat;
-            f = true;
+            musicOn = true;
         }
         else
         {
             renderer.material = music_off_mat;
-            f = false;
+            musicOn = false;
         }
     }
     void  Update ()
@@ -35,14 +35,14 @@ public class click_music : Store_button_click {
     public override void OnMouseUp()
     {
         base.OnMouseUp();
-        if(f == true)
+        if(musicOn == true)
         {
             renderer.material = music_off_mat;
             if(bgAudio)
             {
                 ((AudioSource)bgAudio.GetComponent(typeof(AudioSource))).audio.Stop();
                 PlayerPrefs.SetInt("PlayBgAudio", 0);
-                f = false;
+                musicOn = false;
             }
         }
         else
@@ -50,7 +50,7 @@ public class click_music : Store_button_click {
             renderer.material = music_on_mat;
             ((AudioSource)bgAudio.GetComponent(typeof(AudioSource))).audio.Play();
             PlayerPrefs.SetInt("PlayBgAudio", 1);
-            f = true;
+            musicOn = true;
         }
     }
 }

@@ -6,19 +6,19 @@ public class click_sound : Store_button_click {
     public Material sound_off_mat;
     public Material sound_down_mat;
 	
-    internal bool f = true;
+    internal bool soundOn = true;
     void  Start ()
     {
         base.Start();
         if(PlayerPrefs.GetInt("PlaySfxAudio") == 1)
         {
             renderer.material = sound_on_mat;
-            f = true;
+            soundOn = true;
         }
         else
         {
             renderer.material = sound_off_mat;
-            f = false;
+            soundOn = false;
         }
     }
     void  Update ()
@@ -33,16 +33,16 @@ public class click_sound : Store_button_click {
     public override void OnMouseUp()
     {
         base.OnMouseUp();
-        if(f == true)
+        if(soundOn == true)
         {
             renderer.material = sound_off_mat;
             PlayerPrefs.SetInt("PlaySfxAudio", 0);
-            f = false;
+            soundOn = false;
         }
         else
         {	renderer.material = sound_on_mat;
             PlayerPrefs.SetInt("PlaySfxAudio", 1);
-            f = true;
+            soundOn = true;
         }
     }
 }

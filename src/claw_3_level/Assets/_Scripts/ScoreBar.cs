@@ -169,9 +169,9 @@ public class ScoreBar : MonoBehaviour
      
 	if(timeRemaining <= 5  && timeRemaining > 0 )
 	{
-	float num = Mathf.PingPong(Time.time, 0.57f) / 0.4f;
+	float blend = Mathf.PingPong(Time.time, 0.57f) / 0.4f;
   
- timer.renderer.material.SetFloat("_Blend", num);
+ timer.renderer.material.SetFloat("_Blend", blend);
 	   
 	   
 	if(timeRemaining <= 2   && timeOver.isPlaying == false)

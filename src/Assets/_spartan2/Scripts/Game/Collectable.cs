@@ -3,7 +3,7 @@ using UnityEngine;
 public class Collectable : MonoBehaviour {
 	
 	internal bool isCollectable;
-	internal float value_;
+	internal float value;
 	internal float weight;
 	
 	public Collectable() {}
@@ -17,7 +17,7 @@ public class Collectable : MonoBehaviour {
 	
 	public virtual void PrintValues () {
 		print("isCollectable " + isCollectable);
-		print("value_ " + value_);
+		print("value " + value);
 		print("weight " + weight);
 	}	
 }

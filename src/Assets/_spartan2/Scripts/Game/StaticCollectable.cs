@@ -10,19 +10,19 @@ public class StaticCollectable : Collectable {
 		isCollectable = true;
 		
 		if (size == Size.s) {
-			value_ = 10f;
+			value = 10f;
 			weight = 10f;
 		}
 		if (size == Size.m) {
-			value_ = 20f;
+			value = 20f;
 			weight = 20f;
 		}
 		if (size == Size.l) {
-			value_ = 30f;
+			value = 30f;
 			weight = 30f;
 		}
 		if (size == Size.xl) {
-			value_ = 40f;
+			value = 40f;
 			weight = 40f;
 		}
 			
