@@ -28,11 +28,9 @@ public class About_Swipe : UnityEngine.MonoBehaviour
 
     public virtual void move()
     {
-        float newY;
         UnityEngine.Vector3 textPosition;
-        newY = this.textArea.transform.position.y + 0.003F;
         textPosition = this.textArea.transform.position;
-        textPosition.y = newY;
+        textPosition.y += 0.003F;
         this.textArea.transform.position = textPosition;
     }
 

@@ -24,19 +24,15 @@ public class Arrow : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         UnityEngine.Vector3 mousePosition;
-        UnityEngine.RaycastHit hit;
         UnityEngine.Vector3 clickPoint;
         mousePosition = UnityEngine.Input.mousePosition;
-        hit = new UnityEngine.RaycastHit();
         if (this.object1)
         {
-            float newZ;
             UnityEngine.Vector3 arrowPosition;
             if (this.object1.transform.position.x == this.cart.transform.position.x)
             {
-                newZ = this.object1.transform.position.z - 2;
                 arrowPosition = this.object1.transform.position;
-                arrowPosition.z = newZ;
+                arrowPosition.z -= 2;
                 this.object1.transform.position = arrowPosition;
             }
         }

@@ -20,11 +20,9 @@ public class Arrow_Destroy : UnityEngine.MonoBehaviour
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
         UnityEngine.MonoBehaviour.print(Boo.Lang.Runtime.RuntimeServices.op_Addition("in arrow destroy ", other.collider.name));
-        float newZ;
         UnityEngine.Vector3 position;
-        newZ = this.transform.position.z - 2;
         position = this.transform.position;
-        position.z = newZ;
+        position.z -= 2;
         this.transform.position = position;
     }
 

@@ -16,20 +16,16 @@ public class BackgroundBird : UnityEngine.MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        float newX;
         UnityEngine.Vector3 movedLeft;
         UnityEngine.Vector3 movedUp;
-        float newY;
         UnityEngine.Color shownColor;
         UnityEngine.Color hiddenColor;
         this.spriteSheet.SetSpriteAnimation(1, 5, 0, 0, 5, 7);
-        newX = this.transform.position.x - 0.01F;
         movedLeft = this.transform.position;
-        movedLeft.x = newX;
+        movedLeft.x -= 0.01F;
         this.transform.position = movedLeft;
         movedUp = this.transform.position;
-        newY = movedUp.y + 0.02F;
-        movedUp.y = newY;
+        movedUp.y += 0.02F;
         this.transform.position = movedUp;
         if (!(this.transform.position.y < this.orignalPos.y + 5))
         {
