@@ -74,6 +74,7 @@ public class Bilby : Critter
         if (other.name == "claw" && this.transform.parent)
         {
             this.shouldMove = false;
+            this.StopAllCoroutines();
             if (UnityEngine.PlayerPrefs.GetInt("PlaySfxAudio") == 1) ((UnityEngine.AudioSource)this.GetComponent(typeof(UnityEngine.AudioSource))).Play();
             base.PlaySelectiveSpriteSheet(5, 4, 1, 1, 5, 10);
         }

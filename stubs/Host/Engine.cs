@@ -252,6 +252,8 @@ namespace StandIn
             return c;
         }
 
+        internal static void StopCoroutines(MonoBehaviour owner) { foreach (var c in coroutines) if (c.owner == owner) c.done = true; }
+
         static void Step(Coroutine c)
         {
             if (c.done) return;

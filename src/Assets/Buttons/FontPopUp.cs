@@ -33,7 +33,7 @@ public class FontPopUp : MonoBehaviour {
         if (Vector3.Distance(transform.position, oriPos) > 0.5f)
             this.transform.localScale -= new Vector3(0.1f, 0.01f, 0.1f);
 
-        if (Vector3.Distance(transform.position, oriPos) > 0.5f)
+        if (transform.localScale.x <= 0)
             GameObject.Destroy(this.gameObject);
 
 	}

@@ -14,6 +14,6 @@ public class GlowEffect : MonoBehaviour {
 	}
 	// Update is called once per frame
 	public virtual void Update () {
-        transform.RotateAroundLocal(new Vector3(0, 0, 1), Time.deltaTime); // rotate around z-axis
+        transform.RotateAroundLocal(new Vector3(0, 0, 1), Time.deltaTime * speed); // rotate around z-axis
 	}
 }

@@ -146,7 +146,7 @@ public class cannon_move_clam : MonoBehaviour
                                 else
                                     score += ((Transform)all_Children[k]).gameObject.rigidbody.mass;
                                 addScore = true;
-                                StartCoroutine(Score0());
+                                if (!scoreBar.showScoreBarEffect) StartCoroutine(Score0());
                                 PlayerPrefs.SetInt("StageScore", (int)score);
                             }
                         }
@@ -270,13 +270,13 @@ public class cannon_move_clam : MonoBehaviour
 								n=11;
 
 						}
-						if(oldScore>9 && oldScore<99)
+						if(oldScore>9 && oldScore<100)
 						{
 								m=11;
 								n=11;
 
 						}
-						if(oldScore>99 && oldScore<999)
+						if(oldScore>99 && oldScore<1000)
 						{
 
 								n=11;

@@ -54,7 +54,7 @@ public class move_cart : MonoBehaviour
         obj.transform.position = Vector3.Lerp(obj.transform.position, new Vector3(hit.point.x, transform.position.y, transform.position.z), distCovered);
         		if(hit.point.x>transform.position.x)
 				sl.SetSpriteAnimation(9, 6, 2,  0, 1, 1);
-      if (obj.transform.position == hit.point)
+      if (obj.transform.position == new Vector3(hit.point.x, transform.position.y, transform.position.z))
         move = false;
       }
     }

@@ -52,7 +52,8 @@ public class Fish : Critter {
     void  Update ()
     {
         if(isAttacking){
-            StartCoroutine(PiranhaAttack());
+            if(!eating) StartCoroutine(PiranhaAttack());
+            else PlaySpriteSheet(colCount, rowCount, attackRowNo, attackColNo, attackTotalCells, eatingFishFPS);
         }
         else if (fishGrabbed)
         {

@@ -221,9 +221,9 @@ public class Scale : MonoBehaviour {
         claw_r.transform.localRotation = Quaternion.Euler(0, -20, 0);
         claw_l.transform.localRotation = Quaternion.Euler(0, 20, 0);
 
-        if (Time.deltaTime > convolutionTime)
+        if (Time.time > convolutionTime)
 		{
-			convolutionTime = (int)(Time.deltaTime + convolutionDelay);
+			convolutionTime = (int)(Time.time + convolutionDelay);
                 i = i + 2;
             
         }
@@ -279,9 +279,9 @@ public class Scale : MonoBehaviour {
 
 
 
-        if (Time.deltaTime > convolutionTime)
+        if (Time.time > convolutionTime)
 		{
-			convolutionTime = (int)(Time.deltaTime + convolutionDelay);
+			convolutionTime = (int)(Time.time + convolutionDelay);
                 i -= 1;
             
          }

@@ -316,11 +316,11 @@ public class ClawWorking : MonoBehaviour
 		n = 11;
 		}
 		
-		if(oldScore > 9&&oldScore<99){
+		if(oldScore > 9&&oldScore<100){
 		m = 11;
 		n = 11;
 		}
-		if(oldScore >99&&oldScore<999){
+		if(oldScore >99&&oldScore<1000){
 		n = 11;
 		}
 		

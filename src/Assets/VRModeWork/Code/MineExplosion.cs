@@ -45,7 +45,7 @@ public class MineExplosion : MonoBehaviour
                          if (nearObjects[i].CompareTag("Explodable"))
                          {
                              TNTBarrelExplosion script = nearObjects[i].GetComponent(typeof(TNTBarrelExplosion)) as TNTBarrelExplosion;
-                             if (script && script.explodeTag == false) {script.Explode(); break;}
+                             if (script && script.explodeTag == false) {script.Explode();}
                          }
                     	 if (nearObjects[i].collider.CompareTag("Claw"))
                         {

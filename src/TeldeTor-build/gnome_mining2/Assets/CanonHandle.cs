@@ -68,7 +68,7 @@ public class CanonHandle : MonoBehaviour {
 			coverAnim.CoverMove();
 		}
 
-		else if((transform.localRotation.z < 0.4f || transform.localRotation.z > -0.4f) && clawWorking.collected)
+		else if((transform.localRotation.z < 0.4f && transform.localRotation.z > -0.4f) && clawWorking.collected)
 		{	
 			cartAnim.CartUpDownSlow();
 			coverAnim.CoverMoveSlow();

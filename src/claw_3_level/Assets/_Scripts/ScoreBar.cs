@@ -255,11 +255,11 @@ public class ScoreBar : MonoBehaviour
 	      {
 	      if( PlayerPrefs.GetInt("fromCardboard") == 0)
 	      {
-	     Application.LoadLevel("stage_summary_complete");
+	     if(!fadeScript) Application.LoadLevel("stage_summary_complete");
 	      fadeScript.nextLevel="stage_summary_complete";}
 	      else
 	      {
-	     Application.LoadLevel("win_cb");
+	     if(!fadeScript) Application.LoadLevel("win_cb");
 	      fadeScript.nextLevel="win_cb";
 	      }
 	      fadeScript.fadeSpeed=2;
