@@ -5,10 +5,10 @@ public class Bubble_Tap_Again : UnityEngine.MonoBehaviour
     {
     }
 
-    public virtual void Start()
+    public virtual System.Collections.IEnumerator Start()
     {
         this.transform.localScale = this.transform.localScale + new UnityEngine.Vector3(0F, 0F, 0F);
-        this.StartCoroutine(this.wait());
+        yield return this.StartCoroutine(this.wait());
         this.transform.localScale = this.transform.localScale + new UnityEngine.Vector3(0F, 0F, 0.23F);
     }
 

@@ -26,7 +26,7 @@ public class CreditSwipe : MonoBehaviour {
         {
             if (dragging && Input.GetMouseButton(0) && transform.position.y > -34 && transform.position.y <= 36)
             {
-                float currentYPos = GetMousePos().y + offset.y;
+                float currentYPos = Mathf.Max(GetMousePos().y + offset.y, -34);
                 transform.position = new Vector3(transform.position.x, currentYPos, transform.position.z);
             }
             else

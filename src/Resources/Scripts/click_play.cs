@@ -27,6 +27,7 @@ public class click_play : MonoBehaviour {
             print("First Time: BRISABEX");
             PlayerPrefs.SetString("cbFirstTime","USED");
             Application.LoadLevel("CardboardTutorial");
+            yield break;
         }
     
         if(stageToPlay=="abort"){

@@ -27,7 +27,7 @@ public class PauseGame : Store_button_click
 	}	
 	
 	public override void Update () {
-		if  (Input.GetKey(KeyCode.Escape)) {
+		if  (Input.GetKeyDown(KeyCode.Escape)) {
           OnMouseDown();
           Time.timeScale = 0;
           pauseScreen.active = true;

@@ -25,7 +25,7 @@ public class move_old_test : MonoBehaviour {
             float diff = (currentTime - startTime);
             float percent = diff/moveTime;
             obj.transform.position= Vector3.Lerp(obj.transform.position , new Vector3(hit.point.x,-0.7732553f,1.264831f), percent);
-            if(obj.transform.position == hit.point)
+            if(obj.transform.position == new Vector3(hit.point.x,-0.7732553f,1.264831f))
                 move = false;
         }
     }

@@ -14,7 +14,7 @@
 	
 		public IEnumerator Start () 
 		{
-		startTime = 1;
+		startTime = Time.time + 1;
 		while(Time.time - startTime < fadeDuration)
 			{
 			// Calculate the fade value (goes from 0 to 1)

@@ -41,7 +41,7 @@ public class SwipeControlFor3D : MonoBehaviour {
 	public virtual void Setup() {
 		partFactor = 1f/partWidth;
 		
-		smoothValue = float.Parse(currentValue.ToString());
+		smoothValue = float.Parse(startValue.ToString());
 		currentValue = startValue;
 		if (matrix == Matrix4x4.zero) matrix = Matrix4x4.identity.inverse;
 	}
@@ -101,7 +101,7 @@ public class SwipeControlFor3D : MonoBehaviour {
 							mouseStartArea = 0;
 						}
 						
-						for (int i = 1; i < prevSmoothValue.Length; i++) {
+						for (int i = prevSmoothValue.Length - 1; i > 0; i--) {
 							prevSmoothValue[i] = prevSmoothValue[i - 1];
 						}
 						prevSmoothValue[0] = smoothValue;

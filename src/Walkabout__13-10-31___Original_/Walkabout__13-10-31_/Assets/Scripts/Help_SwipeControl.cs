@@ -168,7 +168,7 @@ public class Help_SwipeControl : MonoBehaviour
                             }
                             mouseStartArea = 0;
                         }
-                        for (int i = 1; i < prevSmoothValue.Length; i++)
+                        for (int i = prevSmoothValue.Length - 1; i > 0; i--)
                         {
                             prevSmoothValue[i] = prevSmoothValue[i-1];
                         }
